@@ -32,9 +32,10 @@ namespace UnityEngine.SceneManagement
             build();
         }
 
-        /// <summary>Loads the first scene before any frame runs.</summary>
+        /// <summary>Starts the engine: the frame count goes back to 0 and the scene loads before any frame runs.</summary>
         public static void LoadFirstScene(string name)
         {
+            Time.frameCount = 0;
             LoadScene(name);
             LoadPending();
         }
