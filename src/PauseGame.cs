@@ -47,7 +47,7 @@ public class PauseGame : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Mirror of pauseallscripts. It clears paused_by_button but leaves pausemenushown as it is.
+	/// Mirror of pauseallscripts: it clears paused_by_button and pausemenushown.
 	/// </summary>
 	public void resumeallscripts(){
 		MoveCube.cube.GetComponent<MoveCube> ().enabled = true;
@@ -66,6 +66,7 @@ public class PauseGame : MonoBehaviour {
 		radar11_script.radar11.GetComponent<radar11_script> ().enabled = true;
 		isclicked = true;
 		GameController.paused_by_button = false;
+		GameController.pausemenushown = false;
 
 	}
 	/// <summary>
