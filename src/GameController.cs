@@ -596,6 +596,19 @@ public class GameController : MonoBehaviour {
             popup.GetComponent<Renderer>().material = halfover;
             MoveGoalends.goalendhasball = true;
             MoveCube.userhasball = false;
+            // The opponents' possession ends too, as when the user takes the ball in SetUser.
+            Hitbyplayer1_script.hasball = false;
+            Hitbyplayer2_script.hasball = false;
+            Hitbyplayer3_script.hasball = false;
+            Hitbyplayer4_script.hasball = false;
+            Hitbyplayer5_script.hasball = false;
+            Hitbyplayer6_script.hasball = false;
+            Hitbyplayer7_script.hasball = false;
+            Hitbyplayer8_script.hasball = false;
+            Hitbyplayer9_script.hasball = false;
+            Hitbyplayer10_script.hasball = false;
+            Hitbyplayer11_script.hasball = false;
+            collidercount = 0;
             showpopupmessage();
             elapsedtime = timer;
             gamestatus = "2nd Half";
