@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sits on player 3's collider and takes the ball when it arrives. It clears the previous holder's
+/// Sits on player 3's collider and takes the ball when it arrives. It clears every other holder's
 /// flag and pauses play for the fourth instruction screen.
 /// </summary>
 public class Hitbyplayer3_script : MonoBehaviour
@@ -110,6 +110,17 @@ public class Hitbyplayer3_script : MonoBehaviour
                 radar9_script.selected = false;
                 radar10_script.selected = false;
                 radar11_script.selected = false;
+                MoveCube.userhasball = false;
+                Hitbyplayer1_script.hasball = false;
+                Hitbyplayer2_script.hasball = false;
+                Hitbyplayer4_script.hasball = false;
+                Hitbyplayer5_script.hasball = false;
+                Hitbyplayer6_script.hasball = false;
+                Hitbyplayer7_script.hasball = false;
+                Hitbyplayer8_script.hasball = false;
+                Hitbyplayer9_script.hasball = false;
+                Hitbyplayer10_script.hasball = false;
+                Hitbyplayer11_script.hasball = false;
 
                 // sendingplayer is written by whichever radar script is kicking. It decides whose
                 // possession ends and what is stored as the previous holder.
@@ -121,8 +132,6 @@ public class Hitbyplayer3_script : MonoBehaviour
                     // same reason.
                     other.GetComponent<MoveCube>().enabled = false;
                     MoveCube.user.GetComponent<MoveCube>().enabled = false;
-                    // radar3_script checks previous_player. "user" plays the kick sound on
-                    // release; any other value skips it because the sender already played it.
                     PlayerController.previous_player = "player1";
                 }
 

@@ -360,9 +360,9 @@ public class radar3_script : MonoBehaviour
                         radar1_script.sendingplayer = "player3";
                         count++;
 
-                        //The sending player already played the sound when the ball entered the collider.
                         if (GameController.collidercount != 0)
                         {
+                            GameController.othermusic.PlayOneShot((AudioClip)Resources.Load("Kick_2"));
                             GameController.collidercount = 0;
                         }
 
