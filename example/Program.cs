@@ -2,7 +2,6 @@
 // (a file argument, else standard input) and prints what the screen would show.
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -54,16 +53,6 @@ public class Runner
                     for (int i = int.Parse(words[1]); i > 0 && !Application.quitting; i--) PlayerLoop.RunFrame();
                     break;
                 case "show": Show(); break;
-                case "dump":
-                    foreach (string f in words.Skip(1).SelectMany(w => w.Split(' '))) {
-                        string[] cf = f.Split('.');
-                        Type t = typeof(GameController).Assembly.GetType(cf[0]);
-                        FieldInfo fi = t.GetField(cf[1], BindingFlags.Public|BindingFlags.NonPublic|BindingFlags.Static|BindingFlags.Instance);
-                        object target = fi.IsStatic ? null : UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().First(m => m.GetType() == t);
-                        output.WriteLine($"  {f} = {fi.GetValue(target)}");
-                    }
-                    foreach (MonoBehaviour m in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()) if (!m.enabled) output.WriteLine($"  disabled {m.gameObject.name}.{m.GetType().Name}");
-                    break;
                 default: output.WriteLine($"unknown command: {line.Trim()}"); break;
             }
         }
