@@ -11,13 +11,21 @@ public class OpponentTests
         Hitbyplayer9_script.hasball, Hitbyplayer10_script.hasball, Hitbyplayer11_script.hasball, MoveCube.userhasball
     }.Count(held => held);
 
-    [Fact]
-    public void AnOpponentTakesTheBallPassesItAndPlayer8Scores()
+    /// <summary>A match in which the user dribbled into player 5, who took the ball.</summary>
+    static Play Player5TakesTheBall()
     {
         Play play = Play.Match();
         play.Run("run 30");
         Play.Place(radar5_script.player5.transform.position);
-        string shown = play.Run("run 1\nshow");
+        play.Run("run 1");
+        return play;
+    }
+
+    [Fact]
+    public void AnOpponentTakesTheBallPassesItAndPlayer8Scores()
+    {
+        Play play = Player5TakesTheBall();
+        string shown = play.Run("show");
         Assert.True(Hitbyplayer5_script.hasball);
         Assert.Contains("user 0.00 -2.00 0.00", shown);
         Assert.Contains("Disappear_Sound", shown);
@@ -31,30 +39,22 @@ public class OpponentTests
     [Fact]
     public void WithoutTheBallATapPlacesTheUserAndTouchingTheBallTakesItBack()
     {
-        Play play = Play.Match();
-        play.Run("run 30");
-        Play.Place(radar5_script.player5.transform.position);
-        play.Run("run 1");
+        Play play = Player5TakesTheBall();
         Assert.Contains("user 0.00 -2.00 0.00", play.Run("tap 1280 360\nrun 1\nshow"));
         string shown = play.Run("tap 700 420\nrun 1\nshow");
         Assert.Contains("user 1.00 0.30 1.00", shown);
         Assert.Contains("Appear_Sound", shown);
         play.RunUntil(() => GameController.collidercount == 0, 300);
         Vector3 ball = Play.Ball;
-        play.Run(FormattableString($"tap {640 + ball.x * 60} {360 + ball.z * 60}\nrun 2"));
+        play.Run(System.FormattableString.Invariant($"tap {640 + ball.x * 60} {360 + ball.z * 60}\nrun 2"));
         Assert.True(MoveCube.userhasball);
         Assert.Equal(1, Holders());
     }
 
-    static string FormattableString(System.FormattableString s) => System.FormattableString.Invariant(s);
-
     [Fact]
     public void Player3InterceptingAPassToPlayer8LeavesOneHolder()
     {
-        Play play = Play.Match();
-        play.Run("run 30");
-        Play.Place(radar5_script.player5.transform.position);
-        play.Run("run 1");
+        Play play = Player5TakesTheBall();
         // Player 5 kicks towards player 8: every such pass is labelled "player11".
         radar1_script.sendingplayer = "player11";
         GameController.collidercount = 0;
