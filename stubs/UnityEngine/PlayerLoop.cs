@@ -12,8 +12,6 @@ namespace UnityEngine
     {
         /// <summary>Every component of the loaded scene, in creation order.</summary>
         internal static readonly List<Component> components = new List<Component>();
-        /// <summary>Exceptions thrown by scripts; like Unity, the frame goes on without them.</summary>
-        public static readonly List<Exception> exceptions = new List<Exception>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -27,7 +25,7 @@ namespace UnityEngine
             try { method.Invoke(target, args); }
             catch (TargetInvocationException e)
             {
-                exceptions.Add(e.InnerException);
+                // Like Unity, the exception is logged and the frame goes on.
                 Console.Error.WriteLine($"{target.GetType().Name}.{message}: {e.InnerException.GetType().Name}: {e.InnerException.Message}");
             }
         }
