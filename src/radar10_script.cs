@@ -217,7 +217,7 @@ public class radar10_script : MonoBehaviour {
 						if (GameController.elapsedtime <= time - GameController.timetowait) {
 							exception = true;
 						}
-					} else {
+					} else if (randomindex > -1) {
 						// During the delay the circle marks the chosen receiver.
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
@@ -241,7 +241,7 @@ public class radar10_script : MonoBehaviour {
 						if (GameController.elapsedtime <= time - GameController.timetowait) {
 							exception = true;
 						}
-					} else {
+					} else if (randomindex > -1) {
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
 				}

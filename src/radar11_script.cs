@@ -341,7 +341,7 @@ public class radar11_script : MonoBehaviour
 
 
 
-					} else {
+					} else if (randomindex > -1) {
 						circle.transform.position = randomlyselectedplayer.transform.position;
 
 					}
@@ -385,7 +385,7 @@ public class radar11_script : MonoBehaviour
 
 
 
-					} else {
+					} else if (randomindex > -1) {
 						circle.transform.position = randomlyselectedplayer.transform.position;
 
 					}

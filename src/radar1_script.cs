@@ -250,7 +250,7 @@ public class radar1_script : MonoBehaviour {
 						sendtoplayer8();
 					}
 				}
-				else{
+				else if(randomindex > -1){
 					circle.transform.position = randomlyselectedplayer.transform.position;
 				}
 			}
@@ -280,7 +280,7 @@ public class radar1_script : MonoBehaviour {
 						sendtoplayer8();
 					}
 				}
-				else{
+				else if(randomindex > -1){
 					circle.transform.position = randomlyselectedplayer.transform.position;
 				}
 			}

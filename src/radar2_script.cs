@@ -304,7 +304,7 @@ public class radar2_script : MonoBehaviour {
 							exception = true;
 						}
 					}
-					else{
+					else if (randomindex > -1){
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
 				}
@@ -354,7 +354,7 @@ public class radar2_script : MonoBehaviour {
 							exception = true;
 						}
 					}
-					else{
+					else if (randomindex > -1){
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
 				}

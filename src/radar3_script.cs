@@ -330,7 +330,7 @@ public class radar3_script : MonoBehaviour
                     }
 
                     //Marks the selected next player while waiting
-                    else
+                    else if (randomindex > -1)
                     {
                         // Until the delay runs out, the circle marks the chosen receiver.
                         circle.transform.position = randomlyselectedplayer.transform.position;
@@ -372,7 +372,7 @@ public class radar3_script : MonoBehaviour
                         }
                     }
 
-                    else
+                    else if (randomindex > -1)
                     {
                         circle.transform.position = randomlyselectedplayer.transform.position;
                     }

@@ -286,7 +286,7 @@ public class radar4_script : MonoBehaviour
                             exception = true;
                         }
                     }
-                    else
+                    else if (randomindex > -1)
                     {
                         // Before the delay ends, the marker circle shows which teammate was
                         // chosen.
@@ -322,7 +322,7 @@ public class radar4_script : MonoBehaviour
                             exception = true;
                         }
                     }
-                    else
+                    else if (randomindex > -1)
                     {
                         circle.transform.position = randomlyselectedplayer.transform.position;
                     }

@@ -214,7 +214,7 @@ public class radar5_script : MonoBehaviour {
 						if(GameController.elapsedtime <= time-GameController.timetowait){
 							exception = true;
 						}
-                    }else{
+                    }else if(randomindex > -1){
                         // Before the delay elapses, the circle marks the chosen receiver so the
                         // child can see the coming pass.
                         circle.transform.position = randomlyselectedplayer.transform.position;
@@ -240,7 +240,7 @@ public class radar5_script : MonoBehaviour {
 						if(GameController.elapsedtime <= time-GameController.timetowait){
 							exception = true;
 						}
-                    }else{
+                    }else if(randomindex > -1){
                         circle.transform.position = randomlyselectedplayer.transform.position;
                     }
                 }

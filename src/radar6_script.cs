@@ -258,7 +258,7 @@ public class radar6_script : MonoBehaviour
                             exception = true;
                         }
                     }
-                    else
+                    else if (randomindex > -1)
                     {
                         // While waiting, the selection circle marks the chosen receiver.
                         circle.transform.position = randomlyselectedplayer.transform.position;
@@ -293,7 +293,7 @@ public class radar6_script : MonoBehaviour
                             exception = true;
                         }
                     }
-                    else
+                    else if (randomindex > -1)
                     {
                         circle.transform.position = randomlyselectedplayer.transform.position;
                     }

@@ -357,7 +357,7 @@ public class radar7_script : MonoBehaviour {
 						}
 					}
 
-					else {
+					else if (randomindex > -1) {
 						circle.transform.position = randomlyselectedplayer.transform.position;   //debugging purposes
 					}
 				}
@@ -397,7 +397,7 @@ public class radar7_script : MonoBehaviour {
 						}
 					}
 
-					else {
+					else if (randomindex > -1) {
 
 						circle.transform.position = randomlyselectedplayer.transform.position;    //debugging purposes
 					}

@@ -264,9 +264,8 @@ public class radar9_script : MonoBehaviour {
 							exception = true;
 						}
 						//Starting condition
-					} else {
-						// While waiting, the circle marks the chosen receiver. This reads
-						// randomlyselectedplayer even when randomindex is -1.
+					} else if (randomindex > -1) {
+						// While waiting, the circle marks the chosen receiver.
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
 				} else if (PlayerController.previous_player != "user") { //If the previous player is not the user
@@ -295,7 +294,7 @@ public class radar9_script : MonoBehaviour {
 							exception = true;
 						}
 						//Starting condition
-					} else {
+					} else if (randomindex > -1) {
 						circle.transform.position = randomlyselectedplayer.transform.position;
 					}
 				}

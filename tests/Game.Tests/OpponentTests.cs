@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -92,5 +94,31 @@ public class OpponentTests
         play.Run("run 1");
         Assert.True(Hitbyplayer6_script.hasball);
         Assert.False(MoveCube.userhasball);
+    }
+
+    [Fact]
+    public void AnOpponentHoldingTheBallBeforeAnyTeammateStoodInItsPassWindowThrowsNothing()
+    {
+        Play play = new Play();
+        play.Run("press Menu.LoadnormalLevel\npress Play.LoadGameScene\nrun 2");
+        // The kick-off walk has just begun: every opponent stands on x 1, so no pass window holds a
+        // teammate. Each catches the ball in turn, from the user and from a teammate.
+        StringWriter errors = new StringWriter();
+        TextWriter stderr = Console.Error;
+        Console.SetError(errors);
+        try
+        {
+            foreach (string sender in new[] { "user", "player8" })
+                foreach (int n in new[] { 1, 2, 3, 4, 5, 6, 7, 9, 10, 11 })
+                {
+                    radar1_script.sendingplayer = sender;
+                    GameController.collidercount = 0;
+                    MoveCube.cube.transform.position = GameObject.FindWithTag("player" + n).transform.position;
+                    play.Run("run 2");
+                    Assert.Equal("player" + n, PlayerController.current_player);
+                }
+        }
+        finally { Console.SetError(stderr); }
+        Assert.Equal("", errors.ToString());
     }
 }
