@@ -256,7 +256,7 @@ public class radar10_script : MonoBehaviour {
 						player10passball = true;
 						count = 0;
 					}
-					radar1_script.sendingplayer = "player11";
+					radar1_script.sendingplayer = "player10";
 					count += 1;
 					if (GameController.collidercount != 0) {
 						GameController.othermusic.PlayOneShot ((AudioClip)Resources.Load ("Kick_2"));
@@ -392,7 +392,7 @@ public class radar10_script : MonoBehaviour {
 			player10passball = true;
 			count = 0;
 		}
-		radar1_script.sendingplayer = "player11";
+		radar1_script.sendingplayer = "player10";
 		count += 1;
 		if (GameController.collidercount != 0) {
 			GameController.othermusic.PlayOneShot ((AudioClip)Resources.Load ("Kick_2"));

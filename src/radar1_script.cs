@@ -423,7 +423,7 @@ public class radar1_script : MonoBehaviour {
 			player1passball = true;
 			count = 0 ;
 		}
-		sendingplayer = "player11";
+		sendingplayer = "player1";
 		count++;
 		if(GameController.collidercount != 0){
 			GameController.othermusic.PlayOneShot((AudioClip)Resources.Load ("Kick_2"));

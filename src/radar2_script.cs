@@ -382,7 +382,7 @@ public class radar2_script : MonoBehaviour {
 				}
 				
 				//Store the sending player name inside sendingplayer variable globally
-				radar1_script.sendingplayer = "player11";
+				radar1_script.sendingplayer = "player2";
 				count += 1;
 				
 				//OnTriggerEnter() collider counting purpose and music played here
@@ -568,7 +568,7 @@ public class radar2_script : MonoBehaviour {
 		}
 		
 		//Store the sending player name inside sendingplayer variable globally
-		radar1_script.sendingplayer = "player11";
+		radar1_script.sendingplayer = "player2";
 		count += 1;
 		
 		//OnTriggerEnter() collider counting purpose and music played here

@@ -398,7 +398,7 @@ public class radar3_script : MonoBehaviour
                     count = 0;
                 }
 
-                radar1_script.sendingplayer = "player11";
+                radar1_script.sendingplayer = "player3";
                 count++;
 
                 //Plays sound when player entered collider.
@@ -597,7 +597,7 @@ public class radar3_script : MonoBehaviour
             count = 0;
         }
 
-        radar1_script.sendingplayer = "player11";
+        radar1_script.sendingplayer = "player3";
         count++;
 
         if (GameController.collidercount != 0)

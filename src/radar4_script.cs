@@ -331,7 +331,6 @@ public class radar4_script : MonoBehaviour
 
             else if (exception && GameController.elapsedtime <= (time - random_delay))
             {
-                // The fallback pass goes to player 8, while the sender is reported as player 11.
                 PlayerController.rotateTowards(radar8_script.player8, player4);
                 Vector3 pos = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
                 attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, pos, footballkickspeed);
@@ -344,7 +343,7 @@ public class radar4_script : MonoBehaviour
                     player4passball = true;
                     count = 0;
                 }
-                radar1_script.sendingplayer = "player11";
+                radar1_script.sendingplayer = "player4";
                 count++;
                 if (GameController.collidercount != 0)
                 {
@@ -499,7 +498,7 @@ public class radar4_script : MonoBehaviour
             player4passball = true;
             count = 0;
         }
-        radar1_script.sendingplayer = "player11";
+        radar1_script.sendingplayer = "player4";
         count++;
         if (GameController.collidercount != 0)
         {

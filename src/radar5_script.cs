@@ -255,9 +255,7 @@ public class radar5_script : MonoBehaviour {
 							player5passball = true;
 							count = 0;
 						}
-						// The fallback reports player11 as the sender, so the receiver records
-						// player11 as previous_player.
-						radar1_script.sendingplayer = "player11";
+						radar1_script.sendingplayer = "player5";
 						count ++;
 						if (GameController.collidercount != 0){
 							GameController.othermusic.PlayOneShot((AudioClip)Resources.Load("Kick_2"));
@@ -372,7 +370,7 @@ public class radar5_script : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Same sequence as the exception branch in Update; it too reports player11 as the sender.
+    /// Same sequence as the exception branch in Update.
     /// </summary>
     void sendtoplayer8(){
         PlayerController.rotateTowards(radar8_script.player8, player5);
@@ -385,7 +383,7 @@ public class radar5_script : MonoBehaviour {
             player5passball = true;
             count = 0;
         }
-        radar1_script.sendingplayer = "player11";
+        radar1_script.sendingplayer = "player5";
         count ++;
         if (GameController.collidercount != 0){
             GameController.othermusic.PlayOneShot((AudioClip)Resources.Load("Kick_2"));

@@ -316,7 +316,7 @@ public class radar6_script : MonoBehaviour
                         count = 0;
 
                     }
-                    radar1_script.sendingplayer = "player11";
+                    radar1_script.sendingplayer = "player6";
                     count++;
                     if (GameController.collidercount != 0)
                     {
@@ -480,7 +480,7 @@ public class radar6_script : MonoBehaviour
             player6passball = true;
             count = 0;
         }
-        radar1_script.sendingplayer = "player11";
+        radar1_script.sendingplayer = "player6";
         count++;
         if (GameController.collidercount != 0)
         {

@@ -424,9 +424,7 @@ public class radar7_script : MonoBehaviour {
 						count = 0;
 					}
 
-					// The name sent is "player11", not "player7", so a catcher clears player 11's
-					// flag.
-					radar1_script.sendingplayer = "player11";   //update which player is sending
+					radar1_script.sendingplayer = "player7";   //update which player is sending
 
 					count++;
 
@@ -592,7 +590,7 @@ public class radar7_script : MonoBehaviour {
 			count = 0;
 		}
 
-		radar1_script.sendingplayer = "player11";   //update which player is sending
+		radar1_script.sendingplayer = "player7";   //update which player is sending
 
 		count++;
 

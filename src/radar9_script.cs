@@ -310,8 +310,7 @@ public class radar9_script : MonoBehaviour {
 					player9passball = true;
 					count = 0;
 				}
-				// The sender recorded here is "player11", not "player9".
-				radar1_script.sendingplayer = "player11";
+				radar1_script.sendingplayer = "player9";
 				count++;
 
 				if (GameController.collidercount != 0) {
@@ -456,7 +455,7 @@ public class radar9_script : MonoBehaviour {
 			player9passball = true;
 			count = 0;
 		}
-		radar1_script.sendingplayer = "player11";
+		radar1_script.sendingplayer = "player9";
 		count++;
 
 		if (GameController.collidercount != 0) {

@@ -39,6 +39,20 @@ public class OpponentTests
     }
 
     [Fact]
+    public void AnOpponentGettingTheBallBackPastTheWaitTimePassesToPlayer8AsItself()
+    {
+        Play play = Player5TakesTheBall();
+        play.RunUntil(() => !Hitbyplayer5_script.hasball, 200);
+        play.Run("run 80");
+        // Back at player 5 more than the wait time after its catch: it gives up and kicks to player 8.
+        GameController.collidercount = 0;
+        MoveCube.cube.transform.position = radar5_script.player5.transform.position;
+        play.Run("run 1");
+        play.RunUntil(() => !Hitbyplayer5_script.hasball, 300);
+        Assert.Equal("player5", PlayerController.previous_player);
+    }
+
+    [Fact]
     public void WithoutTheBallATapPlacesTheUserAndTouchingTheBallTakesItBack()
     {
         Play play = Player5TakesTheBall();
@@ -57,7 +71,7 @@ public class OpponentTests
     public void Player3InterceptingAPassToPlayer8LeavesOneHolder()
     {
         Play play = Player5TakesTheBall();
-        // Player 5 kicks towards player 8: every such pass is labelled "player11".
+        // The last pass was player 11's, not that of player 5, who holds the ball.
         radar1_script.sendingplayer = "player11";
         GameController.collidercount = 0;
         MoveCube.cube.transform.position = radar3_script.player3.transform.position;
