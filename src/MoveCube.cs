@@ -430,7 +430,7 @@ public class MoveCube : MonoBehaviour
             {
                 // Swapping sides moves the user 1.3, twice the 0.65 offset, across the ball and
                 // turns it to face the new direction.
-                user.transform.position = new Vector3(currentposition.x - 1.3f, currentposition.y, currentposition.z);
+                user.transform.position = new Vector3(user.transform.position.x - 1.3f, user.transform.position.y, user.transform.position.z);
                 user.transform.eulerAngles = new Vector3(90f, 90f, 0f);
                 totalcount = 0;
                 atleft = true;
@@ -443,7 +443,7 @@ public class MoveCube : MonoBehaviour
         {
             if (!atright)
             {
-                user.transform.position = new Vector3(currentposition.x + 1.3f, currentposition.y, currentposition.z);
+                user.transform.position = new Vector3(user.transform.position.x + 1.3f, user.transform.position.y, user.transform.position.z);
                 user.transform.eulerAngles = new Vector3(90f, 270f, 0f);
                 totalcount = 0;
                 atleft = false;
