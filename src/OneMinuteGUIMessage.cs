@@ -44,84 +44,84 @@ public class OneMinuteGUIMessage : MonoBehaviour
     public void VaulesSet()
     {
 		try {
-			  if (horizontal_scrollbar.value >= 0 && horizontal_scrollbar.value <= 0.1)
+			  if (horizontal_scrollbar.value >= 0 && horizontal_scrollbar.value <= 0.1f)
             {
                 xsenstivity = 0.22f;
             }
-            else if (horizontal_scrollbar.value > 0.1 && horizontal_scrollbar.value <= 0.2)
+            else if (horizontal_scrollbar.value > 0.1f && horizontal_scrollbar.value <= 0.2f)
             {
                 xsenstivity = 0.20f;
             }
-            else if (horizontal_scrollbar.value > 0.2 && horizontal_scrollbar.value <= 0.3)
+            else if (horizontal_scrollbar.value > 0.2f && horizontal_scrollbar.value <= 0.3f)
             {
                 xsenstivity = 0.18f;
             }
-            else if (horizontal_scrollbar.value > 0.3 && horizontal_scrollbar.value <= 0.4)
+            else if (horizontal_scrollbar.value > 0.3f && horizontal_scrollbar.value <= 0.4f)
             {
                 xsenstivity = 0.16f;
             }
-            else if (horizontal_scrollbar.value > 0.4 && horizontal_scrollbar.value <= 0.5)
+            else if (horizontal_scrollbar.value > 0.4f && horizontal_scrollbar.value <= 0.5f)
             {
                 xsenstivity = 0.14f;
             }
-            else if (horizontal_scrollbar.value > 0.5 && horizontal_scrollbar.value <= 0.6)
+            else if (horizontal_scrollbar.value > 0.5f && horizontal_scrollbar.value <= 0.6f)
             {
                 xsenstivity = 0.12f;
             }
-            else if (horizontal_scrollbar.value > 0.6 && horizontal_scrollbar.value <= 0.7)
+            else if (horizontal_scrollbar.value > 0.6f && horizontal_scrollbar.value <= 0.7f)
             {
                 xsenstivity = 0.1f;
             }
-            else if (horizontal_scrollbar.value > 0.7 && horizontal_scrollbar.value <= 0.8)
+            else if (horizontal_scrollbar.value > 0.7f && horizontal_scrollbar.value <= 0.8f)
             {
                 xsenstivity = 0.08f;
             }
-            else if (horizontal_scrollbar.value > 0.8 && horizontal_scrollbar.value <= 0.9)
+            else if (horizontal_scrollbar.value > 0.8f && horizontal_scrollbar.value <= 0.9f)
             {
                 xsenstivity = 0.06f;
             }
-            else if (horizontal_scrollbar.value > 0.9 && horizontal_scrollbar.value <= 1)
+            else if (horizontal_scrollbar.value > 0.9f && horizontal_scrollbar.value <= 1)
             {
                 xsenstivity = 0.04f;
             }
 
-            if (vertical_scrollbar.value >= 0 && vertical_scrollbar.value <= 0.1)
+            if (vertical_scrollbar.value >= 0 && vertical_scrollbar.value <= 0.1f)
             {
                 ysenstivity = 0.3f;
             }
-            else if (vertical_scrollbar.value > 0.1 && vertical_scrollbar.value <= 0.2)
+            else if (vertical_scrollbar.value > 0.1f && vertical_scrollbar.value <= 0.2f)
             {
                 ysenstivity = 0.27f;
             }
-            else if (vertical_scrollbar.value > 0.2 && vertical_scrollbar.value <= 0.3)
+            else if (vertical_scrollbar.value > 0.2f && vertical_scrollbar.value <= 0.3f)
             {
                 ysenstivity = 0.25f;
             }
-            else if (vertical_scrollbar.value > 0.3 && vertical_scrollbar.value <= 0.4)
+            else if (vertical_scrollbar.value > 0.3f && vertical_scrollbar.value <= 0.4f)
             {
                 ysenstivity = 0.22f;
             }
-            else if (vertical_scrollbar.value > 0.4 && vertical_scrollbar.value <= 0.5)
+            else if (vertical_scrollbar.value > 0.4f && vertical_scrollbar.value <= 0.5f)
             {
                 ysenstivity = 0.19f;
             }
-            else if (vertical_scrollbar.value > 0.5 && vertical_scrollbar.value <= 0.6)
+            else if (vertical_scrollbar.value > 0.5f && vertical_scrollbar.value <= 0.6f)
             {
                 ysenstivity = 0.16f;
             }
-            else if (vertical_scrollbar.value > 0.6 && vertical_scrollbar.value <= 0.7)
+            else if (vertical_scrollbar.value > 0.6f && vertical_scrollbar.value <= 0.7f)
             {
                 ysenstivity = 0.13f;
             }
-            else if (vertical_scrollbar.value > 0.7 && vertical_scrollbar.value <= 0.8)
+            else if (vertical_scrollbar.value > 0.7f && vertical_scrollbar.value <= 0.8f)
             {
                 ysenstivity = 0.10f;
             }
-            else if (vertical_scrollbar.value > 0.8 && vertical_scrollbar.value <= 0.9)
+            else if (vertical_scrollbar.value > 0.8f && vertical_scrollbar.value <= 0.9f)
             {
                 ysenstivity = 0.07f;
             }
-            else if (vertical_scrollbar.value > 0.9 && vertical_scrollbar.value <= 1)
+            else if (vertical_scrollbar.value > 0.9f && vertical_scrollbar.value <= 1)
             {
                 ysenstivity = 0.04f;
             }

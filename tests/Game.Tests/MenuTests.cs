@@ -59,6 +59,10 @@ public class MenuTests
         Assert.Contains("text Music: ON", shown);
         Assert.False(AudioListener.pause);
         Assert.False(PlayerPrefs.HasKey("username"));
+        // 0.8 is the band of the default thresholds.
+        play.Run("press Settings.VaulesSet");
+        Assert.Equal(0.08f, OneMinuteGUIMessage.xsenstivity);
+        Assert.Equal(0.10f, OneMinuteGUIMessage.ysenstivity);
     }
 
     [Fact]
