@@ -480,7 +480,7 @@ public class radar7_script : MonoBehaviour {
 				}
 			}
 
-			else if (distToDestination > Distancerange && playerboundry.inside_boundary == true) {     //player left range (back to origin)
+			else if (distToDestination > Distancerange && playerboundry.inside_boundary == true) {     //player left range (follow only while inside the boundary)
 				player7.transform.position = Vector3.MoveTowards (player_position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
 				Vector3 framepos = player7.transform.position;
 				radar7.transform.position = framepos;

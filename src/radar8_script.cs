@@ -414,7 +414,7 @@ void FollowFootball()
             // Return back to default position
            Vector3 returnposition = new Vector3(default_position.x, default_position.y, default_position.z);
 
-            player8.transform.position = Vector3.MoveTowards(player8.transform.position, returnposition, strengthOfAttraction * Time.deltaTime);
+            player8.transform.position = Vector3.MoveTowards(player8.transform.position, returnposition, returnspeed * Time.deltaTime);
          
          Vector3 playerposition2= player8.transform.position;
       radar8.transform.position = playerposition2;
