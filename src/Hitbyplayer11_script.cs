@@ -29,7 +29,7 @@ public class Hitbyplayer11_script : MonoBehaviour {
 			GameController.instruction_popup.GetComponent<Renderer> ().material = Resources.Load ("Instructions-Screen-4", typeof(Material)) as Material;
 			// Moving the popup to y = 1 puts it in view; the tap branch hides it again by moving
 			// it to y = -1.
-			GameController.instruction_popup.transform.position = new Vector3 (0.00000f, 1.00000f, 0.50000f);
+			GameController.instruction_popup.transform.position = new Vector3 (0.0f, 1.0f, 0.5f);
 			MoveCube.cube.GetComponent<MoveCube>().enabled = false;
 			MoveCube.user.GetComponent<SetUser> ().enabled = false;
 			MoveCube.user.GetComponent<MoveCube> ().enabled = false;
@@ -52,7 +52,7 @@ public class Hitbyplayer11_script : MonoBehaviour {
 				// the game paused.
 				if (Input.GetTouch (0).phase == TouchPhase.Ended) {
 
-						GameController.instruction_popup.transform.position = new Vector3 (0.00000f, -1.00000f, 0.50000f);
+						GameController.instruction_popup.transform.position = new Vector3 (0.0f, -1.0f, 0.5f);
 						GameController.paused_by_button = false;
 						// Clearing this flag is what stops the pause block from running again on
 						// later holds.
@@ -187,7 +187,7 @@ public class Hitbyplayer11_script : MonoBehaviour {
 
 					other.GetComponent<MoveCube> ().enabled = false;
 					MoveCube.user.GetComponent<MoveCube> ().enabled = false;
-					MoveCube.user.transform.position = new Vector3 (0.00000f, -2.00000f, 0.00000f);
+					MoveCube.user.transform.position = new Vector3 (0.0f, -2.0f, 0.0f);
 					PlayerController.previous_player = "user";
 
 				}

@@ -116,8 +116,7 @@ public class radar10_script : MonoBehaviour {
 				foreach (GameObject k in Nextplayers) {
 					Previouslyselectedplayers.Add (k);
 				}
-				int m = Nextplayers.Count-1;
-				for (int n = m; n >= 0; n--) {
+				for (int n = Nextplayers.Count-1; n >= 0; n--) {
 					Nextplayers.RemoveAt (n);
 				}
 			}
@@ -277,12 +276,11 @@ public class radar10_script : MonoBehaviour {
 			playerPos.y = 0.3f; 
 			// Distance is measured from the boundary-tracked position to home. Inside
 			// Distancerange the player chases; beyond it, only while still inside the boundary.
-			float distance_to_target = Vector3.Distance(playerboundry.player10position, default_position);
-			if (distance_to_target <= Distancerange)
+			float distance = Vector3.Distance(playerboundry.player10position, default_position);
+			if (distance <= Distancerange)
 			{
 				 	player10.transform.position = Vector3.MoveTowards(playerPos, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);	
-					Vector3 footballPos = player10.transform.position;
-					radar10.transform.position = footballPos;
+					radar10.transform.position = player10.transform.position;
 				 	// Swaps between two materials every interval frames as a running animation.
 				 	if (Time.frameCount % PlayerController.interval == 0) {
 						if (select_material == "move1") {
@@ -294,11 +292,10 @@ public class radar10_script : MonoBehaviour {
 						}
 					}
 			}
-			else if (distance_to_target > Distancerange && playerboundry.inside_boundary)
+			else if (distance > Distancerange && playerboundry.inside_boundary)
 			{
 					player10.transform.position = Vector3.MoveTowards(playerPos, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);	
-					Vector3 footballPos = player10.transform.position;
-					radar10.transform.position = footballPos;
+					radar10.transform.position = player10.transform.position;
 				 	if (Time.frameCount % PlayerController.interval == 0) {
 						if (select_material == "move1") {
 							player10.GetComponent<Renderer>().material = PlayerController.move2;
@@ -313,9 +310,9 @@ public class radar10_script : MonoBehaviour {
 		else if (entered == true && Hitbyplayer10_script.hasball == true) {
 			// While holding the ball, the player follows the boundary-tracked position and the
 			// ball sits 0.3 ahead in -x.
-			Vector3 footballPosition = playerboundry.player10position;
-			player10.transform.position = footballPosition;
-			attractedTo.transform.position = new Vector3 (footballPosition.x - 0.3f, footballPosition.y, footballPosition.z);
+			Vector3 playerposition = playerboundry.player10position;
+			player10.transform.position = playerposition;
+			attractedTo.transform.position = new Vector3 (playerposition.x - 0.3f, playerposition.y, playerposition.z);
 		}
 		
 		else if (leaved ==  true) {	
@@ -341,8 +338,7 @@ public class radar10_script : MonoBehaviour {
 				|| playerPos.z > default_position.z + 0.01f) {
 				// y is pinned at 0.3, the same height as Player_Position.
 				player10.transform.position = new Vector3 (xPos, 0.3f, zPos);
-				Vector3 footballPos = player10.transform.position;
-				radar10.transform.position = footballPos;
+				radar10.transform.position = player10.transform.position;
 				if (Time.frameCount % PlayerController.interval == 0) {
 					if (select_material == "move1") {
 						player10.GetComponent<Renderer> ().material = PlayerController.move2;

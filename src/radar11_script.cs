@@ -80,7 +80,7 @@ public class radar11_script : MonoBehaviour
 	{
 		// Fixed start spot; the radar, boundary and player are all placed here, and the reference
 		// marker sits 5 units to the left in x.
-		Player_Position = new Vector3 (1.00000f, 0.30000f, 5.00000f);
+		Player_Position = new Vector3 (1.0f, 0.3f, 5.0f);
 		player11passball = false;
 		entered = false;
 		leaved = false;
@@ -118,7 +118,7 @@ public class radar11_script : MonoBehaviour
 
 		// Reference marker at x - 5; teammates with x between this marker and the start x count as
 		// pass targets. For x = 1 that window is -4 <= x < 1.
-		reference11.transform.position = new Vector3 (Player_Position.x - 5.00000f, Player_Position.y, Player_Position.z);
+		reference11.transform.position = new Vector3 (Player_Position.x - 5.0f, Player_Position.y, Player_Position.z);
 
 		RadarSize = GameController.radarsize;
 		BoundarySize = GameController.boundarysize;
@@ -157,10 +157,9 @@ public class radar11_script : MonoBehaviour
 			}
 
 	
-			Vector3 position = MoveCube.cube.transform.position;
 			// A ball parked at y = -2 means it is out of play, so the player is sent back to its
 			// start spot.
-			if (position.y == -2.00000f) {
+			if (MoveCube.cube.transform.position.y == -2.0f) {
 				leaved = true;
 				entered = false;
 			}
@@ -171,7 +170,7 @@ public class radar11_script : MonoBehaviour
 		// time, putting the zone back at the start spot.
 		if (GameController.applied_formation == true) {
 			
-			reference11.transform.position = new Vector3 (default_position.x - 5.00000f, default_position.y, default_position.z);
+			reference11.transform.position = new Vector3 (default_position.x - 5.0f, default_position.y, default_position.z);
 			radar11.transform.position = default_position;
 			playerboundary11.transform.position = default_position;
 			player11passball = false;
@@ -194,8 +193,7 @@ public class radar11_script : MonoBehaviour
 						Previouslyselectedplayers.Add (each);
 					}
 
-					int size = Nextplayers.Count - 1;
-					for (int k = size; k >= 0; k--) {
+					for (int k = Nextplayers.Count - 1; k >= 0; k--) {
 						Nextplayers.RemoveAt (k);
 					}
 
@@ -301,9 +299,9 @@ public class radar11_script : MonoBehaviour
 
 						PlayerController.rotateTowards (randomlyselectedplayer, player11);
 
-						Vector3 sendtoplayer = new Vector3 (randomlyselectedplayer.transform.position.x - 0.40000f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+						Vector3 kicktarget = new Vector3 (randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
 
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, sendtoplayer, footballkickspeed);
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 
 
 
@@ -351,9 +349,9 @@ public class radar11_script : MonoBehaviour
 
 						PlayerController.rotateTowards (randomlyselectedplayer, player11);
 
-						Vector3 sendtoplayer = new Vector3 (randomlyselectedplayer.transform.position.x - 0.40000f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+						Vector3 kicktarget = new Vector3 (randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
 
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, sendtoplayer, footballkickspeed);
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 
 
 
@@ -421,8 +419,8 @@ public class radar11_script : MonoBehaviour
 		}
 		if (entered == true && Hitbyplayer11_script.hasball == false) {
 
-			Vector3 intialposition = player11.transform.position;
-			intialposition.y = 0.30000f;
+			Vector3 currentposition = player11.transform.position;
+			currentposition.y = 0.3f;
 	
 			float distance = Vector3.Distance (playerboundry.player11position, default_position);
 
@@ -432,7 +430,7 @@ public class radar11_script : MonoBehaviour
 			// move while inside its boundary, with the radar snapped onto the player.
 			if (distance <= Distancerange) {
 
-				player11.transform.position = Vector3.MoveTowards (intialposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+				player11.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
 				radar11.transform.position = Vector3.MoveTowards (radar11.transform.position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
 
 				// Swaps between the two walking materials every interval frames to animate the
@@ -454,10 +452,8 @@ public class radar11_script : MonoBehaviour
 
 			} else if (distance > Distancerange && playerboundry.inside_boundary == true) {
 
-				player11.transform.position = Vector3.MoveTowards (intialposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-				Vector3 playerpos11 = player11.transform.position;
-
-				radar11.transform.position = playerpos11;
+				player11.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+				radar11.transform.position = player11.transform.position;
 
 				if (Time.frameCount % PlayerController.interval == 0) {
 					if (select_material == "move1") {
@@ -483,7 +479,7 @@ public class radar11_script : MonoBehaviour
 			player11.transform.position = playerpos;
 
 			// Keeps the ball 0.5 in front of the player in -x, the direction passes go.
-			attractedTo.transform.position = new Vector3 (playerpos.x - 0.50000f, 0.30000f, playerpos.z);
+			attractedTo.transform.position = new Vector3 (playerpos.x - 0.5f, 0.3f, playerpos.z);
 
 
 
@@ -501,12 +497,12 @@ public class radar11_script : MonoBehaviour
 
 			// The 0.01 dead zone on each axis stops the player from jittering around its start
 			// spot; once inside it on both x and z, leaved is cleared.
-			if (position.x <= default_position.x - 0.01000f) {
+			if (position.x <= default_position.x - 0.01f) {
 
 				positionx = positionx + (returnspeed * Time.deltaTime);
 
 
-			} else if (position.x >= default_position.x + 0.01000f) {
+			} else if (position.x >= default_position.x + 0.01f) {
 
 
 				positionx = positionx - (returnspeed * Time.deltaTime);
@@ -515,21 +511,20 @@ public class radar11_script : MonoBehaviour
 			}
 
 
-			if (position.z <= default_position.z - 0.01000f) {
+			if (position.z <= default_position.z - 0.01f) {
 
 				positionz = positionz + (returnspeed * Time.deltaTime);
 
-			} else if (position.z >= default_position.z + 0.01000f) {
+			} else if (position.z >= default_position.z + 0.01f) {
 
 				positionz = positionz - (returnspeed * Time.deltaTime);
 
 			}
 
-			if (position.x > default_position.x + 0.01000f || position.x < default_position.x - 0.01000f || position.z < default_position.z - 0.01000f || position.z > default_position.z + 0.01000f) {
+			if (position.x > default_position.x + 0.01f || position.x < default_position.x - 0.01f || position.z < default_position.z - 0.01f || position.z > default_position.z + 0.01f) {
 
-				player11.transform.position = new Vector3(positionx,0.30000f,positionz);
-				Vector3 playerpos11 = player11.transform.position;
-				radar11.transform.position = playerpos11;
+				player11.transform.position = new Vector3(positionx,0.3f,positionz);
+				radar11.transform.position = player11.transform.position;
 
 				if (Time.frameCount % PlayerController.interval == 0) {
 					if (select_material == "move1") {
@@ -590,9 +585,9 @@ public class radar11_script : MonoBehaviour
 
 		PlayerController.rotateTowards (radar8_script.player8, player11);
 
-		Vector3 sendtoplayer = new Vector3 (radar8_script.player8.transform.position.x - 0.40000f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+		Vector3 kicktarget = new Vector3 (radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
 
-		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, sendtoplayer, footballkickspeed);
+		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 
 
 

@@ -120,10 +120,9 @@ public class radar1_script : MonoBehaviour {
 			if(!GameController.is_scene_changed){
 				player1.GetComponent<Renderer>().material = PlayerController.goalkeeperstill;
 			}
-			Vector3 lastfootballposition = MoveCube.cube.transform.position;
 			// y = -2 is the parked height used for the ball and the user. Seeing it marks the ball
 			// as gone, so player1 walks home.
-			if(lastfootballposition.y == -2.0f){
+			if(MoveCube.cube.transform.position.y == -2.0f){
 				leaved = true;
 				entered = false;
 			}
@@ -226,9 +225,8 @@ public class radar1_script : MonoBehaviour {
 				}
 				if(GameController.elapsedtime<=time-random_delay && randomindex > -1){
 					PlayerController.rotateTowards (randomlyselectedplayer, player1);
-					Vector3 temp = randomlyselectedplayer.transform.position;
-					Vector3 attractedto = new Vector3(temp.x-0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, attractedto, footballkickspeed); 
+					Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x-0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed); 
 					// The kick pose shows for up to 10 frames. After that player1passball is set
 					// and count wraps to 0.
 					if(!player1passball && count <= 10){
@@ -260,9 +258,8 @@ public class radar1_script : MonoBehaviour {
 				}
 				if(GameController.elapsedtime<=time-random_delay && randomindex > -1){
 					PlayerController.rotateTowards (randomlyselectedplayer, player1);
-					Vector3 temp = randomlyselectedplayer.transform.position;
-					Vector3 attractedto = new Vector3(temp.x-0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, attractedto, footballkickspeed); 
+					Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x-0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed); 
 					if(!player1passball && count <= 10){
 						player1.GetComponent<Renderer>().material = PlayerController.goalkeepermove1;
 					}
@@ -300,14 +297,13 @@ public class radar1_script : MonoBehaviour {
 			currentposition.y = 0.3f;
 			// Distance from home to the position reported by playerboundry. Within Distancerange
 			// player1 chases freely; beyond it, only while inside_boundary holds.
-			float Distancebetweenplayerandboundarysphere = Vector3.Distance (playerboundry.player1position, default_position);
-			if (Distancebetweenplayerandboundarysphere <= Distancerange) {
+			float distance = Vector3.Distance (playerboundry.player1position, default_position);
+			if (distance <= Distancerange) {
 
 				// The step is capped at strengthOfAttraction * deltaTime, for example 0.9 * 0.02 =
 				// 0.018 units per frame.
 				player1.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);  
-				Vector3 temp = player1.transform.position;
-				radar1.transform.position = temp;
+				radar1.transform.position = player1.transform.position;
 				// Walk frames alternate every interval frames.
 				if(Time.frameCount%PlayerController.interval == 0){
 					if(select_material == "move1"){
@@ -319,10 +315,9 @@ public class radar1_script : MonoBehaviour {
 						select_material = "move1";
 					}
 				}
-			} else if (Distancebetweenplayerandboundarysphere > Distancerange && playerboundry.inside_boundary) {
+			} else if (distance > Distancerange && playerboundry.inside_boundary) {
 				player1.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction* Time.deltaTime);  
-				Vector3 temp2 = player1.transform.position;
-				radar1.transform.position = temp2;
+				radar1.transform.position = player1.transform.position;
 				if(Time.frameCount%PlayerController.interval == 0){
 					if(select_material == "move1"){
 						player1.GetComponent<Renderer>().material = PlayerController.goalkeepermove2;
@@ -360,8 +355,7 @@ public class radar1_script : MonoBehaviour {
 				}
 				if(currentposition.x > Player_Position.x+0.01f || currentposition.x < Player_Position.x-0.01f || currentposition.z < Player_Position.z-0.01f || currentposition.z > Player_Position.z+0.01f) {
 					player1.transform.position = new Vector3(currentposx,0.3f,currentposz);
-					Vector3 temp1 = player1.transform.position;
-					radar1.transform.position = temp1;
+					radar1.transform.position = player1.transform.position;
 					if(Time.frameCount%PlayerController.interval == 0){
 						if(select_material == "move1"){
 							player1.GetComponent<Renderer>().material = PlayerController.goalkeepermove2;
@@ -413,9 +407,8 @@ public class radar1_script : MonoBehaviour {
 	/// </summary>
 	private void sendtoplayer8(){
 		PlayerController.rotateTowards (radar8_script.player8, player1);
-		Vector3 temp = radar8_script.player8.transform.position;
-		Vector3 attractedto = new Vector3(temp.x-0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, attractedto, footballkickspeed); 
+		Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x-0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed); 
 		if(!player1passball && count <= 10){
 			player1.GetComponent<Renderer>().material = PlayerController.goalkeepermove2;
 		}

@@ -86,7 +86,7 @@ public class radar2_script : MonoBehaviour {
 		
 		// The follow range is 44% of the boundary scale. For example, a BoundarySize of 2.0 gives
 		// a Distancerange of 0.88.
-		Distancerange = (float)0.44 * BoundarySize;
+		Distancerange = 0.44f * BoundarySize;
 		
 		player2passball = false;
 		
@@ -166,8 +166,7 @@ public class radar2_script : MonoBehaviour {
 					}
 					
 					//Clear the current Nextplayers list to store the new list of Nextplayers
-					int listcount = Nextplayers.Count - 1;
-					for (int j = listcount; j >= 0; j--){
+					for (int j = Nextplayers.Count - 1; j >= 0; j--){
 						Nextplayers.RemoveAt(j);
 					}
 				}
@@ -247,7 +246,7 @@ public class radar2_script : MonoBehaviour {
 				// after settings_set, so they stay in step with RadarSize and BoundarySize.
 				radar2.transform.localScale = new Vector3(RadarSize, RadarSize, RadarSize);
 				playerboundary2.transform.localScale = new Vector3(BoundarySize, BoundarySize, BoundarySize);
-				Distancerange = (float)0.44 * BoundarySize;
+				Distancerange = 0.44f * BoundarySize;
 			}
 		}
 		
@@ -404,21 +403,20 @@ public class radar2_script : MonoBehaviour {
 		
 		//If present within the boundary and not yet exhaulsted
 		if (entered && !Hitbyplayer2_script.hasball){
-			Vector3 player2position = player2.transform.position;
+			Vector3 currentposition = player2.transform.position;
 			// Movement is kept on the pitch plane at height 0.3.
-			player2position.y = 0.3f;
+			currentposition.y = 0.3f;
 			
 			//Distance between the player and the fixed point
-			var Distance = Vector3.Distance(playerboundry.player2position, default_position);
+			var distance = Vector3.Distance(playerboundry.player2position, default_position);
 			
 			//Part 1: Stop following even though the boundary isn't crossed if and only if the distance between the user and the default position becomes less than or equal to the distance range because at this moment the player should start visiting the default position
-			if (Distance <= Distancerange){
+			if (distance <= Distancerange){
 				// MoveTowards caps each step at strengthOfAttraction × deltaTime. For example, 0.5
 				// × 0.02 moves 0.01 per frame and never overshoots the ball.
-				player2.transform.position = Vector3.MoveTowards(player2position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+				player2.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
 				
-				Vector3 player2position1 = player2.transform.position;
-				radar2.transform.position = player2position1;								
+				radar2.transform.position = player2.transform.position;								
 				
 				//Alternate the moving materials at regular frame intervals
 				if (Time.frameCount % PlayerController.interval == 0){
@@ -434,11 +432,10 @@ public class radar2_script : MonoBehaviour {
 			}
 			
 			//Part2: Stop following when the player1 crossed the boundary
-			else if (Distance > Distancerange && playerboundry.inside_boundary){
-				player2.transform.position = Vector3.MoveTowards(player2position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+			else if (distance > Distancerange && playerboundry.inside_boundary){
+				player2.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
 				
-				Vector3 player2position1 = player2.transform.position;
-				radar2.transform.position = player2position1;
+				radar2.transform.position = player2.transform.position;
 				
 				//Alternate the moving materials at regular frame intervals
 				if (Time.frameCount % PlayerController.interval == 0){
@@ -456,51 +453,44 @@ public class radar2_script : MonoBehaviour {
 		
 		//Follow the user when present inside the boundary and  when user hit the ball 
 		else if (entered && Hitbyplayer2_script.hasball){
-			Vector3 player2position1 = playerboundry.player2position;
+			Vector3 playerposition = playerboundry.player2position;
 			// While player2 holds the ball, the ball is kept 0.5 to its left in x at height 0.5,
 			// so it travels with the player.
-			player2.transform.position = player2position1;
-			attractedTo.transform.position = new Vector3(player2position1.x - 0.5f, 0.5f, player2position1.z);
+			player2.transform.position = playerposition;
+			attractedTo.transform.position = new Vector3(playerposition.x - 0.5f, 0.5f, playerposition.z);
 		}
 		
 		//If left the boundary both if the user hitting the ball or not
 		else if (leaved){
 			//Player returning speed is already declared above
-			float x1 = player2.transform.position.x;
-			float x2;
+			float currentposx = player2.transform.position.x;
 			
-			float z1 = player2.transform.position.z;
-			float z2;
+			float currentposz = player2.transform.position.z;
 			
 			// The 0.01 dead band on each axis stops the player from jittering around its home
 			// spot. Each axis steps returnspeed × deltaTime toward home.
 			if (player2.transform.position.x <= default_position.x - 0.01f){
-				x2 = x1 + returnspeed * Time.deltaTime;
-				x1 = x2;
+				currentposx = currentposx + returnspeed * Time.deltaTime;
 			}
 			
 			else if (player2.transform.position.x >= default_position.x + 0.01f){
-				x2 = x1 - returnspeed * Time.deltaTime;
-				x1 = x2;
+				currentposx = currentposx - returnspeed * Time.deltaTime;
 			}
 			
 			if (player2.transform.position.z <= default_position.z - 0.01f){
-				z2 = z1 + returnspeed * Time.deltaTime;
-				z1 = z2;
+				currentposz = currentposz + returnspeed * Time.deltaTime;
 			}
 
 			else if (player2.transform.position.z >= default_position.z + 0.01f){
-				z2 = z1 - returnspeed * Time.deltaTime;
-				z1 = z2;
+				currentposz = currentposz - returnspeed * Time.deltaTime;
 			}
 			
 			// If either axis is still outside the dead band, the player keeps walking. Once both
 			// are inside, leaved is cleared and the player idles.
 			if (player2.transform.position.x > default_position.x + 0.01f || player2.transform.position.x < default_position.x - 0.01f || player2.transform.position.z < default_position.z - 0.01f || player2.transform.position.z > default_position.z + 0.01f){
-				player2.transform.position = new Vector3(x1, 0.3f, z1);
+				player2.transform.position = new Vector3(currentposx, 0.3f, currentposz);
 				
-				Vector3 player2position = player2.transform.position;
-				radar2.transform.position = player2position;
+				radar2.transform.position = player2.transform.position;
 				
 				//Alternate the moving materials at regular frame intervals
 				if (Time.frameCount % PlayerController.interval == 0){

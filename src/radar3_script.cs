@@ -172,9 +172,7 @@ public class radar3_script : MonoBehaviour
 
                 //remove all elements.
 
-                int count = Nextplayers.Count - 1;
-
-                for (int i = count; i >= 0; i--)
+                for (int i = Nextplayers.Count - 1; i >= 0; i--)
                 {
                     Nextplayers.RemoveAt(i);
                 }
@@ -294,8 +292,8 @@ public class radar3_script : MonoBehaviour
                         PlayerController.rotateTowards(randomlyselectedplayer, player3);
                         // The ball is aimed 0.4 in front of the receiver along -x, the direction
                         // of play.
-                        Vector3 ball_position = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, ball_position, footballkickspeed); //this moves the football to the next player
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed); //this moves the football to the next player
 
                         //sendingplayer is used by the Hitbyplayer scripts to determine which player hit the ball.
                         if ((!player3passball) && (count <= 10))
@@ -343,8 +341,8 @@ public class radar3_script : MonoBehaviour
                     if ((GameController.elapsedtime <= time - random_delay) && (randomindex > -1))
                     {
                         PlayerController.rotateTowards(randomlyselectedplayer, player3);
-                        Vector3 ball_position = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, ball_position, footballkickspeed);
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
               
                         if ((!player3passball) && (count <= 10))
                         {
@@ -384,8 +382,8 @@ public class radar3_script : MonoBehaviour
             else if (exception && (GameController.elapsedtime <= time - random_delay))
             {
                 PlayerController.rotateTowards(radar8_script.player8, player3);
-                Vector3 ball_position = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-                attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, ball_position, footballkickspeed);
+                Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+                attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
 
                 if ((!player3passball) && (count <= 10))
                 {
@@ -430,15 +428,14 @@ public class radar3_script : MonoBehaviour
             Vector3 currentposition = player3.transform.position;
             currentposition.y = 0.3f;
 
-            float Distance = Vector3.Distance(playerboundry.player3position, default_position); // This player reaches the boundary, stop the movement.
+            float distance = Vector3.Distance(playerboundry.player3position, default_position); // This player reaches the boundary, stop the movement.
             
             // Example: if the boundary position is 0.5 from home and the radius is 0.88, the
             // player keeps chasing.
-            if (Distance <= Distancerange)
+            if (distance <= Distancerange)
             {
                 player3.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                Vector3 moveforward = player3.transform.position;
-                radar3.transform.position = moveforward;
+                radar3.transform.position = player3.transform.position;
 
                 //animation
 
@@ -459,11 +456,10 @@ public class radar3_script : MonoBehaviour
             }
 
             // backward motion, only while still inside the boundary.
-            else if ((Distance > Distancerange) && (playerboundry.inside_boundary))
+            else if ((distance > Distancerange) && (playerboundry.inside_boundary))
             {
                 player3.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                Vector3 movebackward = player3.transform.position;
-                radar3.transform.position = movebackward;
+                radar3.transform.position = player3.transform.position;
 
                 //animation
 
@@ -488,9 +484,9 @@ public class radar3_script : MonoBehaviour
 
         else if (entered && Hitbyplayer3_script.hasball)
         {
-            Vector3 currentposition = playerboundry.player3position;
-            player3.transform.position = currentposition;
-            attractedTo.transform.position = new Vector3(currentposition.x - 0.5f, 0.5f, currentposition.z);
+            Vector3 playerposition = playerboundry.player3position;
+            player3.transform.position = playerposition;
+            attractedTo.transform.position = new Vector3(playerposition.x - 0.5f, 0.5f, playerposition.z);
         }
 
         //come back to its original position
@@ -525,8 +521,7 @@ public class radar3_script : MonoBehaviour
             if (now.x > default_position.x + 0.01f || now.x < default_position.x - 0.01f || now.z < default_position.z - 0.01f || now.z > default_position.z + 0.01f)
             {
                 player3.transform.position = new Vector3(new_xposition, 0.3f, new_zposition);
-                Vector3 currentposition = player3.transform.position;
-                radar3.transform.position = currentposition;
+                radar3.transform.position = player3.transform.position;
 
                 //animation
 
@@ -583,8 +578,8 @@ public class radar3_script : MonoBehaviour
     private void sendtoplayer8()
     {
         PlayerController.rotateTowards(radar8_script.player8, player3);
-        Vector3 ball_position = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, ball_position, footballkickspeed);
+        Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
 
         if ((!player3passball) && (count <= 10))
         {

@@ -111,10 +111,9 @@ public class radar4_script : MonoBehaviour
             {
                 player4.GetComponent<Renderer>().material = PlayerController.still;
             }
-            Vector3 referenceposition = MoveCube.cube.transform.position;
             // A ball height of exactly -2 is treated as the ball being out of play, so the player
             // is sent back to its post.
-            if(referenceposition.y == -2.0f)
+            if(MoveCube.cube.transform.position.y == -2.0f)
             {
                 leaved = true;
                 entered = false;
@@ -145,9 +144,7 @@ public class radar4_script : MonoBehaviour
                     Previouslyselectedplayers.Add(p);
                 }
 
-                int listCount = Nextplayers.Count - 1;
-
-                for (int i = listCount; i >= 0; i--)
+                for (int i = Nextplayers.Count - 1; i >= 0; i--)
                 {
                     Nextplayers.RemoveAt(i);
                 }
@@ -254,10 +251,10 @@ public class radar4_script : MonoBehaviour
                     if (GameController.elapsedtime <= (time - random_delay) && randomindex > -1)
                     {
                         PlayerController.rotateTowards(randomlyselectedplayer, player4);
-                        Vector3 pos = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
                         // footballkickspeed is a per-frame step with no deltaTime scaling, so the
                         // ball's speed depends on frame rate.
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, pos, footballkickspeed);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                         if (!player4passball && count <= 10)
                         {
                             player4.GetComponent<Renderer>().material = PlayerController.move1;
@@ -298,8 +295,8 @@ public class radar4_script : MonoBehaviour
                     if (GameController.elapsedtime <= (time - random_delay) && randomindex > -1)
                     {
                         PlayerController.rotateTowards(randomlyselectedplayer, player4);
-                        Vector3 pos = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, pos, footballkickspeed);
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                         if (!player4passball && count <= 10)
                         {
                             player4.GetComponent<Renderer>().material = PlayerController.move2;
@@ -332,8 +329,8 @@ public class radar4_script : MonoBehaviour
             else if (exception && GameController.elapsedtime <= (time - random_delay))
             {
                 PlayerController.rotateTowards(radar8_script.player8, player4);
-                Vector3 pos = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-                attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, pos, footballkickspeed);
+                Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+                attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                 if (!player4passball && count <= 10)
                 {
                     player4.GetComponent<Renderer>().material = PlayerController.move2;
@@ -370,12 +367,11 @@ public class radar4_script : MonoBehaviour
             currentpos.y = 0.30f;
             // The distance is measured from the position the boundary trigger last reported, not
             // from the live transform.
-            float d = Vector3.Distance(playerboundry.player4position, default_position);
-            if(d <= Distancerange)
+            float distance = Vector3.Distance(playerboundry.player4position, default_position);
+            if(distance <= Distancerange)
             {
                 player4.transform.position = Vector3.MoveTowards(currentpos, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                Vector3 position = player4.transform.position;
-                radar4.transform.position = position;
+                radar4.transform.position = player4.transform.position;
                 if(Time.frameCount % PlayerController.interval == 0)
                 {
                     if(select_material == "move1")
@@ -391,11 +387,10 @@ public class radar4_script : MonoBehaviour
                 }
                 
             }
-            else if (d > Distancerange && playerboundry.inside_boundary)
+            else if (distance > Distancerange && playerboundry.inside_boundary)
             {
                 player4.transform.position = Vector3.MoveTowards(currentpos, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                Vector3 position = player4.transform.position;
-                radar4.transform.position = position;
+                radar4.transform.position = player4.transform.position;
                 if (Time.frameCount % PlayerController.interval == 0)
                 {
                     if (select_material == "move1")
@@ -432,8 +427,7 @@ public class radar4_script : MonoBehaviour
             {
 
                 player4.transform.position = new Vector3(x, 0.3f, z);
-                Vector3 posi = player4.transform.position;
-                radar4.transform.position = posi;
+                radar4.transform.position = player4.transform.position;
                 if (Time.frameCount % PlayerController.interval == 0)
                 {
                     if (select_material == "move1")
@@ -487,8 +481,8 @@ public class radar4_script : MonoBehaviour
     void sendtoplayer8()
     {
         PlayerController.rotateTowards(radar8_script.player8, player4);
-        Vector3 pos = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, pos, footballkickspeed);
+        Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
         if (!player4passball && count <= 10)
         {
             player4.GetComponent<Renderer>().material = PlayerController.move2;

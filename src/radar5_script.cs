@@ -91,9 +91,8 @@ public class radar5_script : MonoBehaviour {
             if(GameController.applyformation == false && GameController.is_scene_changed == false){
                 player5.GetComponent<Renderer>().material = PlayerController.still;
             }
-			Vector3 ball = MoveCube.cube.transform.position;
 			// A ball at y = -2 has been moved off the pitch, so the player is sent back home.
-			if(ball.y == -2.0f){
+			if(MoveCube.cube.transform.position.y == -2.0f){
 				leaved = true;
 				entered = false;
 			}
@@ -190,8 +189,8 @@ public class radar5_script : MonoBehaviour {
                     // elapsedtime decreases over time.
                     if(GameController.elapsedtime <= time-random_delay && randomindex > -1){
                         PlayerController.rotateTowards(randomlyselectedplayer, player5);
-                        Vector3 target3 = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, target3, footballkickspeed);
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
 						// The kick pose is shown for about 11 frames, after which player5passball
 						// is set and the counter restarts.
 						if(player5passball == false && count <= 10){
@@ -222,8 +221,8 @@ public class radar5_script : MonoBehaviour {
                 }else if(PlayerController.previous_player != "user"){
                     if(GameController.elapsedtime <= time-random_delay && randomindex > -1){
                         PlayerController.rotateTowards(randomlyselectedplayer, player5);
-                        Vector3 target3 = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, target3, footballkickspeed);
+                        Vector3 kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
 						if(player5passball == false && count <= 10){
                 			player5.GetComponent<Renderer>().material = PlayerController.move2;
 						}
@@ -246,8 +245,8 @@ public class radar5_script : MonoBehaviour {
                 }
             }else if(exception == true && GameController.elapsedtime <= time-random_delay){
                  PlayerController.rotateTowards(radar8_script.player8, player5);
-                        Vector3 target3 = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, target3, footballkickspeed);
+                        Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
 						if(player5passball == false && count <= 10){
                 			player5.GetComponent<Renderer>().material = PlayerController.move2;
 						}
@@ -274,15 +273,14 @@ public class radar5_script : MonoBehaviour {
             time = 0;
         }
         if(entered ==  true && Hitbyplayer5_script.hasball == false){
-            Vector3 vect = player5.transform.position;
-            vect.y = 0.3f;
-            float Distance = Vector3.Distance(playerboundry.player5position, default_position);
+            Vector3 currentposition = player5.transform.position;
+            currentposition.y = 0.3f;
+            float distance = Vector3.Distance(playerboundry.player5position, default_position);
             // Within the home range the player always chases; outside it only while playerboundry
             // reports the player inside its boundary, otherwise it stops.
-            if(Distance <= Distancerange){
-                player5.transform.position = Vector3.MoveTowards(vect, attractedTo.transform.position, strengthOfAttraction*Time.deltaTime);
-                Vector3 target_pos4 = player5.transform.position;
-                radar5.transform.position = target_pos4;
+            if(distance <= Distancerange){
+                player5.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction*Time.deltaTime);
+                radar5.transform.position = player5.transform.position;
                 // Alternates run materials every PlayerController.interval frames to animate
                 // walking.
                 if(Time.frameCount % PlayerController.interval == 0){
@@ -294,10 +292,9 @@ public class radar5_script : MonoBehaviour {
                         select_material = "move1";
                     }
                 }
-            }else if(Distance > Distancerange && playerboundry.inside_boundary == true){
-                player5.transform.position = Vector3.MoveTowards(vect, attractedTo.transform.position, strengthOfAttraction*Time.deltaTime);
-                Vector3 target_pos4 = player5.transform.position;
-                radar5.transform.position = target_pos4;
+            }else if(distance > Distancerange && playerboundry.inside_boundary == true){
+                player5.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction*Time.deltaTime);
+                radar5.transform.position = player5.transform.position;
                 if(Time.frameCount % PlayerController.interval == 0){
                     if(select_material == "move1"){
                         player5.GetComponent<Renderer>().material = PlayerController.move2;
@@ -310,11 +307,11 @@ public class radar5_script : MonoBehaviour {
             }
         }
         else if(entered == true && Hitbyplayer5_script.hasball == true){
-            Vector3 posplayer8 = playerboundry.player5position;
-            player5.transform.position = posplayer8;
+            Vector3 playerposition = playerboundry.player5position;
+            player5.transform.position = playerposition;
             // Keeps the ball half a unit ahead in negative x, the forward direction used for
             // passing.
-            attractedTo.transform.position = new Vector3(posplayer8.x - 0.5f, 0.5f , posplayer8.z);
+            attractedTo.transform.position = new Vector3(playerposition.x - 0.5f, 0.5f , playerposition.z);
         }
         else if (leaved == true){
             Vector3 current_pos = player5.transform.position;
@@ -334,8 +331,7 @@ public class radar5_script : MonoBehaviour {
             }
             if(current_pos.x > default_position.x + 0.01f || current_pos.x < default_position.x - 0.01f || current_pos.z < default_position.z - 0.01f  || current_pos.z > default_position.z + 0.01f){
                 player5.transform.position = new Vector3(x, 0.3f, z);
-                Vector3 target_pos4 = player5.transform.position;
-                radar5.transform.position = target_pos4;
+                radar5.transform.position = player5.transform.position;
                 if(Time.frameCount % PlayerController.interval == 0){
                     if(select_material == "move1"){
                         player5.GetComponent<Renderer>().material = PlayerController.move2;
@@ -374,8 +370,8 @@ public class radar5_script : MonoBehaviour {
     /// </summary>
     void sendtoplayer8(){
         PlayerController.rotateTowards(radar8_script.player8, player5);
-        Vector3 target3 = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, target3, footballkickspeed);
+        Vector3 kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
         if(player5passball == false && count <= 10){
             player5.GetComponent<Renderer>().material = PlayerController.move2;
         }

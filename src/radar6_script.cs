@@ -132,9 +132,7 @@ public class radar6_script : MonoBehaviour
                 {
                     Previouslyselectedplayers.Add(s);
                 }
-                var iCount = Nextplayers.Count - 1;
-
-                for (int i = iCount; i >= 0; i--)
+                for (int i = Nextplayers.Count - 1; i >= 0; i--)
                 {
                     Nextplayers.RemoveAt(i);
                 }
@@ -226,10 +224,10 @@ public class radar6_script : MonoBehaviour
                         PlayerController.rotateTowards(randomlyselectedplayer, player6);
                         // Aims 0.4 units short of the target on x so the ball stops in front of
                         // the receiver.
-                        var rplayerposition = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        var kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
                         // The kick speed is a per-frame step with no deltaTime, so the ball's
                         // speed depends on the frame rate.
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, rplayerposition, footballkickspeed);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                         if (player6passball == false && count <= 10)
                         {
                             player6.GetComponent<Renderer>().material = PlayerController.move1;
@@ -269,8 +267,8 @@ public class radar6_script : MonoBehaviour
                     if (GameController.elapsedtime <= time - random_delay && randomindex > -1)
                     {
                         PlayerController.rotateTowards(randomlyselectedplayer, player6);
-                        var rplayerposition = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, rplayerposition, footballkickspeed);
+                        var kicktarget = new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+                        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                         if (player6passball == false && count <= 10)
                         {
                             player6.GetComponent<Renderer>().material = PlayerController.move2;
@@ -304,8 +302,8 @@ public class radar6_script : MonoBehaviour
                 if (GameController.elapsedtime <= time - random_delay)
                 {
                     PlayerController.rotateTowards(radar8_script.player8, player6);
-                    var sendposition = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-                    attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, sendposition, footballkickspeed);
+                    var kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+                    attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
                     if (player6passball == false && count <= 10)
                     {
                         player6.GetComponent<Renderer>().material = PlayerController.move2;
@@ -335,8 +333,8 @@ public class radar6_script : MonoBehaviour
         }
         if (entered == true && Hitbyplayer6_script.hasball == false)
         {
-            var targetposition = player6.transform.position;
-            targetposition.y = 0.3f;
+            var currentposition = player6.transform.position;
+            currentposition.y = 0.3f;
             // The chase continues only while player 6's tracked position stays within range of
             // home, or while it is still reported inside its boundary.
             float distance = Vector3.Distance(playerboundry.player6position, default_position);
@@ -344,9 +342,8 @@ public class radar6_script : MonoBehaviour
             {
                 // The player moves at strengthOfAttraction units per second toward the ball, with
                 // height fixed at 0.3.
-                player6.transform.position = Vector3.MoveTowards(targetposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                var playerposition = player6.transform.position;
-                radar6.transform.position = playerposition;
+                player6.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+                radar6.transform.position = player6.transform.position;
                 // The two move materials swap every interval frames to animate running.
                 if (Time.frameCount % PlayerController.interval == 0)
                 {
@@ -364,9 +361,8 @@ public class radar6_script : MonoBehaviour
             }
             else if (distance > Distancerange && playerboundry.inside_boundary)
             {
-                player6.transform.position = Vector3.MoveTowards(targetposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-                var playerposition = player6.transform.position;
-                radar6.transform.position = playerposition;
+                player6.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+                radar6.transform.position = player6.transform.position;
                 if (Time.frameCount % PlayerController.interval == 0)
                 {
                     if (select_material == "move1")
@@ -386,9 +382,9 @@ public class radar6_script : MonoBehaviour
         {
             // On reaching the ball, the player snaps to its boundary-tracked position, and the
             // ball is placed 0.5 units ahead on -x.
-            var enterposition = playerboundry.player6position;
-            player6.transform.position = enterposition;
-            attractedTo.transform.position = new Vector3(enterposition.x - 0.5f, 0.5f, enterposition.z);
+            var playerposition = playerboundry.player6position;
+            player6.transform.position = playerposition;
+            attractedTo.transform.position = new Vector3(playerposition.x - 0.5f, 0.5f, playerposition.z);
         }
         else if (leaved == true)
         {
@@ -416,8 +412,7 @@ public class radar6_script : MonoBehaviour
             if (leaveposition.x > default_position.x + 0.01f || leaveposition.x < default_position.x - 0.01f || leaveposition.z < default_position.z - 0.01f || leaveposition.z > default_position.z + 0.01f)
             {
                 player6.transform.position = new Vector3(x, 0.3f, z);
-                var playerposition = player6.transform.position;
-                radar6.transform.position = playerposition;
+                radar6.transform.position = player6.transform.position;
                 if (Time.frameCount % PlayerController.interval == 0)
                 {
                     if (select_material == "move1")
@@ -469,8 +464,8 @@ public class radar6_script : MonoBehaviour
     private void sendtoplayer8()
     {
         PlayerController.rotateTowards(radar8_script.player8, player6);
-        var sendposition = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, sendposition, footballkickspeed);
+        var kicktarget = new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+        attractedTo.transform.position = Vector3.MoveTowards(attractedTo.transform.position, kicktarget, footballkickspeed);
         if (player6passball == false && count <= 10)
         {
             player6.GetComponent<Renderer>().material = PlayerController.move2;

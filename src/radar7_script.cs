@@ -156,11 +156,9 @@ public class radar7_script : MonoBehaviour {
 				player7.GetComponent<Renderer> ().material = PlayerController.still;
 			}
 
-			Vector3 framepos = MoveCube.cube.transform.position;
-
 			// The ball is moved to y = -2 when the scene changes; this stops the follow and starts
 			// the walk back.
-			if(framepos.y == -2.0f) {   //stop continously following football when scene is changed
+			if(MoveCube.cube.transform.position.y == -2.0f) {   //stop continously following football when scene is changed
 
 				leaved = true;
 				entered = false;
@@ -199,16 +197,14 @@ public class radar7_script : MonoBehaviour {
 				}			
 
 				//remove elements from list object
-				int size = Nextplayers.Count - 1;
-
-				for (int i = size; i >= 0; i--) {
+				for (int i = Nextplayers.Count - 1; i >= 0; i--) {
 					Nextplayers.RemoveAt (i);
 				}
 			}
 
 
 			//finding next group of players
-			Nextplayers = radar1_script.Players.FindAll (s => s.transform.position.x < default_position.x && s.transform.position.x >= reference7.transform.position.x);   //c#
+			Nextplayers = radar1_script.Players.FindAll (s => s.transform.position.x < default_position.x && s.transform.position.x >= reference7.transform.position.x);
 	
 
 			// Removing player 7 keeps him from passing to himself.
@@ -322,10 +318,9 @@ public class radar7_script : MonoBehaviour {
 						PlayerController.rotateTowards (randomlyselectedplayer, player7);        //rotate to that player
 
 						//send cube to positions	
-						Vector3 targetvec = randomlyselectedplayer.transform.position;
 						// MoveTowards moves the ball at most footballkickspeed per frame, not
 						// scaled by deltaTime, and stops 0.4 short on x of the target.
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(targetvec.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z), footballkickspeed);      //play football ending at other player
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z), footballkickspeed);      //play football ending at other player
 
 
 						if (player7passball == false && count <= 10) {
@@ -369,8 +364,7 @@ public class radar7_script : MonoBehaviour {
 						PlayerController.rotateTowards (randomlyselectedplayer, player7); //rotate to that player
 
 						//send cube to position
-						Vector3 targetvec = randomlyselectedplayer.transform.position;
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(targetvec.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z), footballkickspeed);     //play football ending at other player
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z), footballkickspeed);     //play football ending at other player
 
 						if (player7passball == false && count <= 10) {
 							player7.GetComponent<Renderer> ().material = PlayerController.move2;
@@ -411,8 +405,7 @@ public class radar7_script : MonoBehaviour {
 					PlayerController.rotateTowards (radar8_script.player8, player7);   //rotate to that player
 
 					//send cube to position
-					Vector3 targetvec = radar8_script.player8.transform.position;
-					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3 (targetvec.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z), footballkickspeed);     //play football ending at other player
+					attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3 (radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z), footballkickspeed);     //play football ending at other player
 
 
 					if (player7passball == false && count <= 10) {
@@ -457,15 +450,14 @@ public class radar7_script : MonoBehaviour {
 			Vector3 player_position = player7.transform.position;
 			player_position.y = 0.3f;
 
-			float distToDestination;
+			float distance;
 			// The distance is from the position playerboundry reports, not the live transform, so
 			// range tests lag if that value is stale.
-			distToDestination = Vector3.Distance (playerboundry.player7position, default_position);
+			distance = Vector3.Distance (playerboundry.player7position, default_position);
 
-			if (distToDestination <= Distancerange) {     //player within range (follow football)
+			if (distance <= Distancerange) {     //player within range (follow football)
 				player7.transform.position = Vector3.MoveTowards (player_position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-				Vector3 framepos = player7.transform.position;
-				radar7.transform.position = framepos;
+				radar7.transform.position = player7.transform.position;
 
 				// The material alternates every interval frames to animate the walk; interval must
 				// not be 0.
@@ -480,10 +472,9 @@ public class radar7_script : MonoBehaviour {
 				}
 			}
 
-			else if (distToDestination > Distancerange && playerboundry.inside_boundary == true) {     //player left range (follow only while inside the boundary)
+			else if (distance > Distancerange && playerboundry.inside_boundary == true) {     //player left range (follow only while inside the boundary)
 				player7.transform.position = Vector3.MoveTowards (player_position, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-				Vector3 framepos = player7.transform.position;
-				radar7.transform.position = framepos;
+				radar7.transform.position = player7.transform.position;
 
 				if (Time.frameCount % PlayerController.interval == 0) {
 					if (select_material == "move1") {
@@ -506,28 +497,27 @@ public class radar7_script : MonoBehaviour {
 		}
 
 		else if (leaved == true) {      //when leave collider
-			Vector3 framepos = player7.transform.position;
-			float xpos = framepos.x;
-			float zpos = framepos.z;
+			Vector3 currentposition = player7.transform.position;
+			float xpos = currentposition.x;
+			float zpos = currentposition.z;
 
 			// A 0.01 dead zone on each axis stops the player from jittering around his spot; the
 			// step is returnspeed per second.
-			if (framepos.x <= default_position.x - 0.01f) {        //3 decimal point precision
+			if (currentposition.x <= default_position.x - 0.01f) {
 				xpos += returnspeed * Time.deltaTime;
-			} else if (framepos.x >= default_position.x + 0.01f) {
+			} else if (currentposition.x >= default_position.x + 0.01f) {
 				xpos -= returnspeed * Time.deltaTime;
 			}
 
-			if (framepos.z <= default_position.z - 0.01f) {
+			if (currentposition.z <= default_position.z - 0.01f) {
 				zpos += returnspeed * Time.deltaTime;
-			} else if (framepos.z >= default_position.z + 0.01f) {
+			} else if (currentposition.z >= default_position.z + 0.01f) {
 				zpos -= returnspeed * Time.deltaTime;
 			}
 
-			if (framepos.x > default_position.x + 0.01f || framepos.x < default_position.x - 0.01f || framepos.z < default_position.z - 0.01f || framepos.z > default_position.z + 0.01f) {
+			if (currentposition.x > default_position.x + 0.01f || currentposition.x < default_position.x - 0.01f || currentposition.z < default_position.z - 0.01f || currentposition.z > default_position.z + 0.01f) {
 				player7.transform.position = new Vector3 (xpos, 0.3f, zpos);
-				Vector3 frame = player7.transform.position; 
-				radar7.transform.position = frame;
+				radar7.transform.position = player7.transform.position;
 
 				if (Time.frameCount % PlayerController.interval == 0) {
 					if (select_material == "move1") {
@@ -539,7 +529,7 @@ public class radar7_script : MonoBehaviour {
 					}
 				}
 			}  
-			else {     //2 decimal point precision 
+			else {
 				// Once inside the dead zone on both axes the return ends and the player shows the
 				// still material.
 				leaved = false;
@@ -578,8 +568,7 @@ public class radar7_script : MonoBehaviour {
 		PlayerController.rotateTowards (radar8_script.player8, player7);
 
 		//send cube to position
-		Vector3 targetvec = radar8_script.player8.transform.position;
-		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(targetvec.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z), footballkickspeed);      //play football ending at other player
+		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, new Vector3(radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z), footballkickspeed);      //play football ending at other player
 
 		if (player7passball == false && count <= 10) {
 			player7.GetComponent<Renderer> ().material = PlayerController.move2;

@@ -110,7 +110,7 @@ public class radar8_script : MonoBehaviour
         // later.
         radar8.transform.localScale = new Vector3(RadarSize, RadarSize, RadarSize);
         playerboundary8.transform.localScale = new Vector3(BoundarySize, BoundarySize, BoundarySize);
-     Distancerange = (float) 0.44*BoundarySize;
+     Distancerange = 0.44f*BoundarySize;
 
      // Registers this player in the shared list held by radar1_script, so Start must run before
      // anything that reads the list.
@@ -207,7 +207,7 @@ public class radar8_script : MonoBehaviour
          radar8.transform.localScale = new Vector3(RadarSize, RadarSize, RadarSize);
         playerboundary8.transform.localScale = new Vector3(BoundarySize, BoundarySize, BoundarySize);
      // Must be recomputed whenever BoundarySize changes, or the chase range stays at the old size.
-     Distancerange = (float) 0.44*BoundarySize;
+     Distancerange = 0.44f*BoundarySize;
       }
 
 
@@ -220,30 +220,26 @@ public class radar8_script : MonoBehaviour
           PlayerController.rotateTowards(MoveGoalends.Opponentgoalend, player8);
 
 
-         Vector3 lookpos = (player8.transform.position);
           // The ball is snapped 0.65 units to -x of the player only once per possession, guarded
-          // by set. Note that set is never cleared in the code shown.
-          if(lookpos.z != MoveCube.cube.transform.position.z )
+          // by set. Note that set is never cleared.
+          if(player8.transform.position.z != MoveCube.cube.transform.position.z )
           {
           if(set == false)
           {
           // Put ball to bottom of foot
-       MoveCube.cube.transform.position = new Vector3(player8.transform.position.x - (float) 0.65, player8.transform.position.y, player8.transform.position.z);
+       MoveCube.cube.transform.position = new Vector3(player8.transform.position.x - 0.65f, player8.transform.position.y, player8.transform.position.z);
          set = true;
           }
           }
 
 
-           Vector3 playerposition2 = player8.transform.position;
-    if(playerposition2 != default_position)
+    if(player8.transform.position != default_position)
         {
-           Vector3 returnposition = new Vector3(default_position.x, default_position.y, default_position.z);
-
             // The holder walks home at strengthOfAttraction units per second, and the ball is kept
             // 0.65 units ahead of it at height 0.3.
-            player8.transform.position = Vector3.MoveTowards(player8.transform.position, returnposition, strengthOfAttraction * Time.deltaTime);
+            player8.transform.position = Vector3.MoveTowards(player8.transform.position, default_position, strengthOfAttraction * Time.deltaTime);
          
-              attractedTo.transform.position = new Vector3(player8.transform.position.x - (float) 0.65, (float) 0.3, player8.transform.position.z);
+              attractedTo.transform.position = new Vector3(player8.transform.position.x - 0.65f, 0.3f, player8.transform.position.z);
               radar8.transform.position = player8.transform.position;
 
                   // Switches between two materials every interval frames to animate walking.
@@ -268,10 +264,10 @@ public class radar8_script : MonoBehaviour
           if(player8kickball == true)
           {
 
-              Vector3 pos = new Vector3(MoveGoalends.Opponentgoalend.transform.position.x - (float) 0.2, MoveGoalends.Opponentgoalend.transform.position.y,  MoveGoalends.Opponentgoalend.transform.position.z);
+              Vector3 kicktarget = new Vector3(MoveGoalends.Opponentgoalend.transform.position.x - 0.2f, MoveGoalends.Opponentgoalend.transform.position.y,  MoveGoalends.Opponentgoalend.transform.position.z);
              // footballkickspeed is a distance per frame, not scaled by deltaTime, so the shot
              // speed depends on frame rate.
-             MoveCube.cube.transform.position = Vector3.MoveTowards(MoveCube.cube.transform.position, pos, footballkickspeed);
+             MoveCube.cube.transform.position = Vector3.MoveTowards(MoveCube.cube.transform.position, kicktarget, footballkickspeed);
        player8.GetComponent<Renderer>().material = PlayerController.move2;
 
            // Resetting collidercount to 0 plays the kick sound once and lets the next player's
@@ -312,8 +308,8 @@ void FollowFootball()
         if(entered == true && Hitbyplayer8_script.hasball == false && MoveCube.userhasball == true)
         {
 
-        Vector3 raderposition = player8.transform.position;    
-        raderposition.y = (float) 0.3;
+        Vector3 currentposition = player8.transform.position;    
+        currentposition.y = 0.3f;
 
 
          
@@ -327,9 +323,8 @@ void FollowFootball()
       {
 
        
-       player8.transform.position = Vector3.MoveTowards(raderposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-      Vector3 playerposition2= player8.transform.position;
-      radar8.transform.position = playerposition2;
+       player8.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+      radar8.transform.position = player8.transform.position;
 
 
 
@@ -356,9 +351,8 @@ void FollowFootball()
         
       
 
-         player8.transform.position = Vector3.MoveTowards(raderposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-      Vector3 playerposition2= player8.transform.position;
-      radar8.transform.position = playerposition2;
+         player8.transform.position = Vector3.MoveTowards(currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+      radar8.transform.position = player8.transform.position;
 
       
       if (Time.frameCount % PlayerController.interval == 0)
@@ -385,15 +379,13 @@ void FollowFootball()
         else if(entered == true && Hitbyplayer8_script.hasball == true)
         {
 
-            Vector3 defaultreturnposition = player8.transform.position;
-
             // The empty branch does nothing until the holder reaches home, because Update is
             // moving it there.
-            if(defaultreturnposition != default_position)
+            if(player8.transform.position != default_position)
             {
             }
 
-            else if(defaultreturnposition == default_position)
+            else if(player8.transform.position == default_position)
             {
                   player8kickball = true;
             
@@ -404,20 +396,16 @@ void FollowFootball()
        {
 
           
-           Vector3 playerposition = player8.transform.position;
      
 
          // Find player again
-        if(playerposition != default_position)
+        if(player8.transform.position != default_position)
         {
 
             // Return back to default position
-           Vector3 returnposition = new Vector3(default_position.x, default_position.y, default_position.z);
-
-            player8.transform.position = Vector3.MoveTowards(player8.transform.position, returnposition, returnspeed * Time.deltaTime);
+            player8.transform.position = Vector3.MoveTowards(player8.transform.position, default_position, returnspeed * Time.deltaTime);
          
-         Vector3 playerposition2= player8.transform.position;
-      radar8.transform.position = playerposition2;
+      radar8.transform.position = player8.transform.position;
 
 
             if (Time.frameCount % PlayerController.interval == 0)

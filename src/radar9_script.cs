@@ -106,10 +106,9 @@ public class radar9_script : MonoBehaviour {
 			if (GameController.applyformation == false && GameController.is_scene_changed == false) {
 				player9.GetComponent<Renderer> ().material = PlayerController.still;
 			} 
-				Vector3 movement = MoveCube.cube.transform.position;
 				// A cube y of exactly -2 is taken to mean the user has left, and sets the
 				// return-home state here.
-				if (movement.y == -2f) {
+				if (MoveCube.cube.transform.position.y == -2f) {
 					leaved = true;
 					entered = false;
 				}
@@ -141,8 +140,7 @@ public class radar9_script : MonoBehaviour {
 				foreach (GameObject player in Nextplayers) {
 					Previouslyselectedplayers.Add (player);
 				}
-				int lastindex = Nextplayers.Count - 1;
-				for (int i = lastindex; i >= 0; i--) {
+				for (int i = Nextplayers.Count - 1; i >= 0; i--) {
 					Nextplayers.RemoveAt (i);
 				}
 			}
@@ -235,10 +233,9 @@ public class radar9_script : MonoBehaviour {
 					// with delay 2 waits until 28.
 					if (GameController.elapsedtime <= time - random_delay && randomindex > -1) {
 						PlayerController.rotateTowards (randomlyselectedplayer, player9);
-						Vector3 selectedplayerposition = randomlyselectedplayer.transform.position;
 						//Determine the vector to send the player to
-						Vector3 vec = new Vector3 (selectedplayerposition.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, vec, footballkickspeed);
+						Vector3 kicktarget = new Vector3 (randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 						// For the first 11 kick frames the player shows move2; once count passes
 						// 10 player9passball is raised and count starts again at 0.
 						if (player9passball == false && count <= 10) {
@@ -271,10 +268,9 @@ public class radar9_script : MonoBehaviour {
 				} else if (PlayerController.previous_player != "user") { //If the previous player is not the user
 					if (GameController.elapsedtime <= time - random_delay && randomindex > -1) {
 						PlayerController.rotateTowards (randomlyselectedplayer, player9);
-						Vector3 selectedplayerposition = randomlyselectedplayer.transform.position;
 						//Determine the vector to send the player to
-						Vector3 vec = new Vector3 (selectedplayerposition.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
-						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, vec, footballkickspeed);
+						Vector3 kicktarget = new Vector3 (randomlyselectedplayer.transform.position.x - 0.4f, randomlyselectedplayer.transform.position.y, randomlyselectedplayer.transform.position.z);
+						attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 						if (player9passball == false && count <= 10) {
 							player9.GetComponent<Renderer> ().material = PlayerController.move2;
 						}
@@ -300,9 +296,8 @@ public class radar9_script : MonoBehaviour {
 				}
 			} else if (exception == true && GameController.elapsedtime <= time - random_delay) { //If the player was unable to attract to any player then push the football to player8
 				PlayerController.rotateTowards (radar8_script.player8, player9);
-				Vector3 selectedplayerposition = radar8_script.player8.transform.position;
-				Vector3 vec = new Vector3 (selectedplayerposition.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-				attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, vec, footballkickspeed);
+				Vector3 kicktarget = new Vector3 (radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+				attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 				if (player9passball == false && count <= 10) {
 					player9.GetComponent<Renderer> ().material = PlayerController.move2;
 				}
@@ -330,19 +325,18 @@ public class radar9_script : MonoBehaviour {
 		}
 
 		if (entered == true && Hitbyplayer9_script.hasball == false) {
-			Vector3 playerposition = player9.transform.position;
+			Vector3 currentposition = player9.transform.position;
 			// Height is pinned at 0.3 to match the y of Player_Position.
-			playerposition.y = 0.3f;
+			currentposition.y = 0.3f;
 			// Distance from home is measured at the position playerboundry reports, not at
 			// player9's transform.
-			float nf = Vector3.Distance (playerboundry.player9position, default_position);
+			float distance = Vector3.Distance (playerboundry.player9position, default_position);
 			//Determine whether player9 is outside boundary or not and determine whether to return back to the position or not to 
-			if (nf <= Distancerange) {
+			if (distance <= Distancerange) {
 				// The step is strengthOfAttraction * deltaTime, so the speed is set per second.
 				// Example: 0.5 at 60 fps moves about 0.0083 per frame.
-				player9.transform.position = Vector3.MoveTowards (playerposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-				Vector3 getplayerposition = player9.transform.position;
-				radar9.transform.position = getplayerposition;
+				player9.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+				radar9.transform.position = player9.transform.position;
 
 				//Animation movement
 				if (Time.frameCount % PlayerController.interval == 0) {
@@ -354,10 +348,9 @@ public class radar9_script : MonoBehaviour {
 						select_material = "move1";
 					}
 				}
-			} else if (nf > Distancerange && playerboundry.inside_boundary) {
-				player9.transform.position = Vector3.MoveTowards (playerposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
-				Vector3 getplayerposition = player9.transform.position;
-				radar9.transform.position = getplayerposition;
+			} else if (distance > Distancerange && playerboundry.inside_boundary) {
+				player9.transform.position = Vector3.MoveTowards (currentposition, attractedTo.transform.position, strengthOfAttraction * Time.deltaTime);
+				radar9.transform.position = player9.transform.position;
 
 				//Animation movement
 				if (Time.frameCount % PlayerController.interval == 0) {
@@ -372,11 +365,11 @@ public class radar9_script : MonoBehaviour {
 			}
             //Stop if this player has it
 		} else if (entered == true && Hitbyplayer9_script.hasball == true) {
-			Vector3 ballposition = playerboundry.player9position;
-			player9.transform.position = ballposition;
+			Vector3 playerposition = playerboundry.player9position;
+			player9.transform.position = playerposition;
 			// Holding the ball fixes the player at the position playerboundry reports and keeps
 			// attractedTo 0.3 units toward -x.
-			attractedTo.transform.position = new Vector3 (ballposition.x - 0.3f, ballposition.y, ballposition.z);
+			attractedTo.transform.position = new Vector3 (playerposition.x - 0.3f, playerposition.y, playerposition.z);
 		} else if (leaved == true) { //Leaves the center if the user is not getting attracted
 
 			//Perform return to default position
@@ -399,8 +392,7 @@ public class radar9_script : MonoBehaviour {
 			//Move to the player to its default position
 			if (currentposition.x > (default_position.x + 0.01f) || currentposition.x < (default_position.x - 0.01f) || currentposition.z < (default_position.z - 0.01f) || currentposition.z > (default_position.z + 0.01f)) {
 				player9.transform.position = new Vector3 (x, 0.3f, z);
-				Vector3 getplayerposition = player9.transform.position;
-				radar9.transform.position = getplayerposition;
+				radar9.transform.position = player9.transform.position;
 
 				//Animation
 				if (Time.frameCount % PlayerController.interval == 0) {
@@ -444,10 +436,9 @@ public class radar9_script : MonoBehaviour {
 	//Method to send to player8
 	void sendtoplayer8(){
 		PlayerController.rotateTowards (radar8_script.player8, player9);
-		Vector3 selectedplayerposition = radar8_script.player8.transform.position;
 		//Determine the vector to send the player to
-		Vector3 vec = new Vector3 (selectedplayerposition.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
-		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, vec, footballkickspeed);
+		Vector3 kicktarget = new Vector3 (radar8_script.player8.transform.position.x - 0.4f, radar8_script.player8.transform.position.y, radar8_script.player8.transform.position.z);
+		attractedTo.transform.position = Vector3.MoveTowards (attractedTo.transform.position, kicktarget, footballkickspeed);
 		if (player9passball == false && count <= 10) {
 			player9.GetComponent<Renderer> ().material = PlayerController.move2;
 		}
