@@ -23,7 +23,7 @@ public class Hitbyplayer1_script : MonoBehaviour {
 			GameController.paused_by_button = true;
 			// The popup is shown by moving it to y = 1 and hidden by moving it to y = -1; it is
 			// never deactivated.
-			GameController.instruction_popup.GetComponent<Renderer>().material = (Resources.Load("Instructions-Screen-4", typeof(Material)) as Material); //changing the instructions popup
+			GameController.instruction_popup.GetComponent<Renderer>().material = Resources.Load("Instructions-Screen-4", typeof(Material)) as Material; //changing the instructions popup
 			GameController.instruction_popup.transform.position = new Vector3(0.0f, 1.0f, 0.5f);
 			MoveCube.cube.GetComponent<MoveCube> ().enabled = false;
 			MoveCube.user.GetComponent<SetUser> ().enabled = false;

@@ -25,7 +25,7 @@ public class Hitbyplayer6_script : MonoBehaviour
             GameController.paused_by_button = true;
             // The popup material is loaded by resource name, so the asset must stay at that path
             // under a Resources folder.
-            GameController.instruction_popup.gameObject.GetComponent<Renderer>().material = Resources.Load("Instructions-Screen-4", typeof(Material)) as Material;
+            GameController.instruction_popup.GetComponent<Renderer>().material = Resources.Load("Instructions-Screen-4", typeof(Material)) as Material;
             // The popup is shown by moving it to y = 1 and hidden by moving it to y = -1.
             GameController.instruction_popup.transform.position = new Vector3(0, 1f, 0.5f);
             // The ball, the user and every radar script are disabled so nothing moves while the

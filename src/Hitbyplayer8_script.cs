@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -37,7 +36,7 @@ public static bool hasball;
             // lookup.
             GameController.instruction_popup.GetComponent<Renderer> ().material = Resources.Load("Instructions-Screen-4", typeof (Material)) as Material;
           // The popup is raised to y 1 to be visible; the tap below parks it back at y -1.
-          GameController.instruction_popup.transform.position = new Vector3 (0, 1.0f, (float) 0.5);
+          GameController.instruction_popup.transform.position = new Vector3 (0, 1.0f, 0.5f);
          // The ball, the user and every radar are disabled each frame while paused, so nothing
          // moves behind the popup. This script itself stays enabled, so it can still read the tap.
          MoveCube.cube.GetComponent<MoveCube>().enabled = false;
@@ -61,7 +60,7 @@ public static bool hasball;
             if (Input.touchCount > 0) {
    if(Input.GetTouch (0).phase == TouchPhase.Ended)
           {
- GameController.instruction_popup.transform.position = new Vector3 (0, -1, (float) 0.5);
+ GameController.instruction_popup.transform.position = new Vector3 (0, -1, 0.5f);
                 GameController.paused_by_button = false;
                 // Clearing this flag is what stops the pause block from running again on the next
                 // frame.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -33,7 +32,7 @@ if(hasball == true && GameController.show_instruction_4 == true && GameControlle
              GameController.paused_by_button = true;
             // The Resources path must match the material asset's name exactly.
             GameController.instruction_popup.GetComponent<Renderer> ().material = Resources.Load("Instructions-Screen-4", typeof (Material)) as Material;
-          GameController.instruction_popup.transform.position = new Vector3 (0, 1.0f, (float) 0.5);
+          GameController.instruction_popup.transform.position = new Vector3 (0, 1.0f, 0.5f);
          // These components are disabled every frame while paused; this script stays enabled to
          // detect the tap.
          MoveCube.cube.GetComponent<MoveCube>().enabled = false;
@@ -56,7 +55,7 @@ if(hasball == true && GameController.show_instruction_4 == true && GameControlle
             if (Input.touchCount > 0) {
    if(Input.GetTouch (0).phase == TouchPhase.Ended)
           {
- GameController.instruction_popup.transform.position = new Vector3 (0, -1, (float) 0.5);
+ GameController.instruction_popup.transform.position = new Vector3 (0, -1, 0.5f);
                 GameController.paused_by_button = false;
                 GameController.show_instruction_4 = false; 
                 // This list must mirror the disable list above, or a component stays frozen.
