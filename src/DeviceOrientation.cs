@@ -41,9 +41,7 @@ public class DeviceOrientation : MonoBehaviour {
                 orientation = Input.acceleration.y;
             }
 
-            Vector3 dir = Vector3.zero;
-            
-            dir = -MoveAverage(Input.acceleration.normalized);
+            Vector3 dir = -MoveAverage(Input.acceleration.normalized);
             //To avoid unwanted roll
             dir.x = 0;
 

@@ -182,9 +182,9 @@ public class GameController : MonoBehaviour {
         opponent_team_array[8] = "JAPAN";
         opponent_team_array[9] = "ITALY";
 		
-        // The int overload excludes its upper bound, so this gives 0-9 and matches the ten teams
-        // below.
-        opponentteamindex = Random.Range(0,10);
+        // The int overload excludes its upper bound, so this gives 0-9, one index for each of the
+        // ten teams above.
+        opponentteamindex = Random.Range(0, opponent_team_array.Length);
 
 		// These statics are only set here. The display logic reads the PlayerPrefs counters
 		// instead.
@@ -399,8 +399,7 @@ public class GameController : MonoBehaviour {
 		{
 			if(PlayerPrefs.GetInt("instruction_1_to_show") > 0)
 			{	
-				int temp = PlayerPrefs.GetInt("instruction_1_to_show") - 1;
-				PlayerPrefs.SetInt("instruction_1_to_show",temp);
+				PlayerPrefs.SetInt("instruction_1_to_show", PlayerPrefs.GetInt("instruction_1_to_show") - 1);
 				show_instruction_1 = true; 
 			}
 			else if(PlayerPrefs.GetInt("instruction_1_to_show") == 0)
@@ -410,8 +409,7 @@ public class GameController : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt("instruction_2_to_show") > 0)
 			{	
-				int temp = PlayerPrefs.GetInt("instruction_2_to_show") - 1;
-				PlayerPrefs.SetInt("instruction_2_to_show",temp);
+				PlayerPrefs.SetInt("instruction_2_to_show", PlayerPrefs.GetInt("instruction_2_to_show") - 1);
 				show_instruction_2 = true; 
 			}
 			else if(PlayerPrefs.GetInt("instruction_2_to_show") == 0)
@@ -421,8 +419,7 @@ public class GameController : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt("instruction_3_to_show") > 0)
 			{	
-				int temp = PlayerPrefs.GetInt("instruction_3_to_show") - 1;
-				PlayerPrefs.SetInt("instruction_3_to_show",temp);
+				PlayerPrefs.SetInt("instruction_3_to_show", PlayerPrefs.GetInt("instruction_3_to_show") - 1);
 				show_instruction_3 = true; 
 			}
 			else if(PlayerPrefs.GetInt("instruction_3_to_show") == 0)
@@ -432,8 +429,7 @@ public class GameController : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt("instruction_4_to_show") > 0)
 			{	
-				int temp = PlayerPrefs.GetInt("instruction_4_to_show") - 1;
-				PlayerPrefs.SetInt("instruction_4_to_show",temp);
+				PlayerPrefs.SetInt("instruction_4_to_show", PlayerPrefs.GetInt("instruction_4_to_show") - 1);
 				show_instruction_4 = true; 
 			}
 			else if(PlayerPrefs.GetInt("instruction_4_to_show") == 0)
@@ -665,9 +661,8 @@ public class GameController : MonoBehaviour {
 				{
 					if(Input.GetTouch(0).phase == TouchPhase.Ended)
 					{
-						Vector3 temp = new Vector3();
-						temp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-						if(temp.x < 9f && temp.z < 5.7f && !pausemenushown)
+						Vector3 touchposition = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+						if(touchposition.x < 9f && touchposition.z < 5.7f && !pausemenushown)
 						{
 							popup.transform.position = new Vector3(0f,-1f,0.5f); 
 							popup_disabled = true;
@@ -694,9 +689,8 @@ public class GameController : MonoBehaviour {
 				{
 					if(Input.GetTouch(0).phase == TouchPhase.Ended)
 					{
-						Vector3 temp = new Vector3();
-						temp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-						if(temp.x < 9f && temp.z < 5.7f && !pausemenushown)
+						Vector3 touchposition = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+						if(touchposition.x < 9f && touchposition.z < 5.7f && !pausemenushown)
 						{
 							popup.transform.position = new Vector3(0f,-1f,0.5f);
 							popup_disabled = true;

@@ -432,7 +432,7 @@ public class PlayerController : MonoBehaviour
                         if (i == 7 && radar1_script.Players[i].transform.position == radar8_script.Player8_target_position)
                         {
                             validator++;
-                            radar1_script.Players[i].GetComponent<Renderer>().material = still; ;
+                            radar1_script.Players[i].GetComponent<Renderer>().material = still;
                         }
                         if (i > 7 && radar1_script.Players[i].transform.position == GameController.randomlyselected_formation[i - 2])
                         {
@@ -564,10 +564,10 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void rotateplayer(Vector3 point,GameObject rotatingobject)
     {
-        Vector3 pos = point- rotatingobject.transform.position;
+        Vector3 direction = point- rotatingobject.transform.position;
                     
-        Quaternion l_qua = Quaternion.LookRotation(pos.normalized);
-        Quaternion rot = new Quaternion(0, l_qua.y, 0, l_qua.w);
+        Quaternion lookrotation = Quaternion.LookRotation(direction.normalized);
+        Quaternion rot = new Quaternion(0, lookrotation.y, 0, lookrotation.w);
         rotatingobject.transform.eulerAngles = new Vector3(90, rot.eulerAngles.y, 0);
     }
     /// <summary>
@@ -576,9 +576,9 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public static Quaternion rotateTowards(GameObject towards, GameObject rotatingobject)
     {
-        Vector3 pos = towards.transform.position - rotatingobject.transform.position;
-        Quaternion l_qua = Quaternion.LookRotation(pos.normalized);
-        Quaternion rot = new Quaternion(0, l_qua.y, 0, l_qua.w);
+        Vector3 direction = towards.transform.position - rotatingobject.transform.position;
+        Quaternion lookrotation = Quaternion.LookRotation(direction.normalized);
+        Quaternion rot = new Quaternion(0, lookrotation.y, 0, lookrotation.w);
         rotatingobject.transform.eulerAngles = new Vector3(90, rot.eulerAngles.y, 0);
         return rot;
     }

@@ -189,7 +189,7 @@ public class SetUser : MonoBehaviour {
                 }
 
 
-                ////No set position
+                //No set position
                 setposition = false;
 
 
@@ -248,7 +248,7 @@ public class SetUser : MonoBehaviour {
                     }
 
 
-                    ///Set the kick target
+                    //Set the kick target
                     if (MoveCube.cube.transform.position.x >= 5.75f && MoveCube.cube.transform.position.z < 3f && MoveCube.cube.transform.position.z > -3f)
                     {
                         //Set the towards variable
@@ -350,7 +350,7 @@ public class SetUser : MonoBehaviour {
 
 
 
-            //Set the material of the goalkeeper to still
+            //Set the material of player 8 to still
             radar8_script.player8.GetComponent<Renderer>().material = PlayerController.still;
 
 
@@ -435,7 +435,7 @@ public class SetUser : MonoBehaviour {
                 // A pass from player8 that reaches x at or below -4.7 plays the goal sound.
                 Hitbyplayer8_script.hasball = false;
 
-                //If ball hit by the goalkeeper
+                //If ball hit by player 8
                 if (MoveCube.cube.transform.position.x <= -4.7f)
                 {
 
